@@ -372,9 +372,9 @@ public class pole_utvarov
         pole_kopia = new PointF[4];
         kopia = new pole_utvarov();
 
-        // The copy shares this array object with this instance, so a later write into either
-        // list's hranice shows up in both.
-        kopia.hranice = this.hranice;
+        // The copy gets its own array of this instance's corners, so a later write into either
+        // list's hranice does not show up in the other.
+        kopia.hranice = this.daj_hranice();
         uk = povodne.Prvy();
         while (uk != null)
         {

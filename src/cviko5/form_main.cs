@@ -421,10 +421,10 @@ namespace cviko5
 
   void Form_main_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e)
   {
-   // The resize grip is a 10-pixel radius circle around the canvas's bottom-right corner; 186 and
-   // 58 are the canvas's left and top offsets on the form, so the test compares squared distance
-   // with 100 to avoid a square root.
-   if((e.X-pictureBox1.Width-186)*(e.X-pictureBox1.Width-186)+(e.Y-pictureBox1.Height-58)*(e.Y-pictureBox1.Height-58)<=100)
+   // The resize grip is a 10-pixel radius circle around the canvas's bottom-right corner, taken
+   // from the canvas's left and top offsets on the form; the test compares squared distance with
+   // 100 to avoid a square root.
+   if((e.X-pictureBox1.Width-pictureBox1.Left)*(e.X-pictureBox1.Width-pictureBox1.Left)+(e.Y-pictureBox1.Height-pictureBox1.Top)*(e.Y-pictureBox1.Height-pictureBox1.Top)<=100)
    {
     menim_velkost_pb=1;
     X=pictureBox1.Width;
@@ -451,8 +451,8 @@ namespace cviko5
      // The canvas size follows the mouse minus its fixed offset on the form;
      // pictureBox1.MinimumSize keeps it at least 350 by 350 even if the mouse moves above or left
      // of that.
-     pictureBox1.Width = e.X-186;
-     pictureBox1.Height = e.Y-58;   
+     pictureBox1.Width = e.X-pictureBox1.Left;
+     pictureBox1.Height = e.Y-pictureBox1.Top;   
      // The scratch bitmap is the canvas plus a 350-pixel margin on every side, so a shape of up to
      // 350 by 350 can be drawn partly off-canvas without leaving the bitmap.
      temp = new Bitmap((int)(pictureBox1.Width + 2 * sirka_utvarov), (int)(pictureBox1.Height + 2 * vyska_utvarov), System.Drawing.Imaging.PixelFormat.Format32bppRgb);
