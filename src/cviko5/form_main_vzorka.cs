@@ -108,13 +108,19 @@ namespace cviko5
    }
   }
 
-  // The transformed sample replaces the loaded one; a zoom grows the margin of temp with it.
+  // The transformed sample replaces the loaded one; a zoom grows the margin of temp with it, and
+  // the margin reaches every corner of the sample's square, wherever a turn or flip moved it.
   void zmen_vzorku(pole_utvarov upravena, float koeficient)
   {
    open_image = upravena;
    transformator.nacitaj(open_image);
    sirka_utvarov = sirka_utvarov * koeficient;
    vyska_utvarov = vyska_utvarov * koeficient;
+   foreach (PointF roh in open_image.daj_hranice())
+   {
+    sirka_utvarov = Math.Max(sirka_utvarov, Math.Abs(roh.X));
+    vyska_utvarov = Math.Max(vyska_utvarov, Math.Abs(roh.Y));
+   }
    if (menim == 1)
    {
     vykresli_vzorku();

@@ -157,6 +157,34 @@ public class MainWindowTests
     }
 
     [Fact]
+    public void SampleMovedPastTheMarginOfTempStillShowsAndStamps()
+    {
+        // The square with a red fill inside; turned right and flipped it lies 620 to 680 left of bod.
+        Form_main okno = OknoSoVzorkou(new[] { 6, 1, 0, 0, 0, 20, 20, 80, 20, 80, 80, 20, 80, -999999, 3, 1, 255, 0, 0, 255, 0, 0, 50, 50, -999999 });
+        Color cervena = Color.FromArgb(255, 255, 0, 0);
+        Volaj(okno, "pictureBox1_MouseDown", null, Mys(MouseButtons.Left, 750, 100));
+        Volaj(okno, "pictureBox2_MouseClick", null, Mys(MouseButtons.Left, 122, 122));
+        Volaj(okno, "pictureBox2_MouseClick", null, Mys(MouseButtons.Left, 40, 204));
+        Assert.True(Cierna(okno.hmtempbmp, 70, 150));
+        Assert.Equal(cervena, okno.hmtempbmp.GetPixel(100, 150));
+        Volaj(okno, "pictureBox1_MouseClick", null, Mys(MouseButtons.Right, 0, 0));
+        Assert.Equal(cervena, okno.hmfinalbmp.GetPixel(100, 150));
+
+        // Skalovanie by -1 mirrors it through bod.
+        Volaj(okno, "spatToolStripMenuItem_Click", null, EventArgs.Empty);
+        Volaj(okno, "pictureBox1_MouseDown", null, Mys(MouseButtons.Left, 500, 300));
+        Odpovedz<skalovanie>(d =>
+        {
+            Daj<TextBox>(d, "textBox1").Text = "-1";
+            Volaj(d, "button1_Click", null, EventArgs.Empty);
+        });
+        Volaj(okno, "skalovanieToolStripMenuItem_Click", null, EventArgs.Empty);
+        Assert.True(Cierna(okno.hmtempbmp, 420, 250));
+        Assert.Equal(cervena, okno.hmtempbmp.GetPixel(450, 250));
+        okno.Close();
+    }
+
+    [Fact]
     public void RotaciaAndSkalovanieTransformBySampleByTheTypedValue()
     {
         Form_main okno = OknoSoVzorkou(Stvorec);
