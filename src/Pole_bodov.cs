@@ -83,7 +83,7 @@ public class Pole_bodov
         // give three Dispose calls.
         for (int i = pocet; i > 1; i--)
         {
-            posledny.Nastav_predch(aktualny);
+            aktualny = posledny.Predchadzajuci();
             posledny.Dispose();
             posledny = aktualny;
         }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Drawing;
 using System.Runtime.InteropServices;
@@ -840,6 +841,7 @@ public void drawrubber(Bitmap bmp,PointF bod1, PointF bod2, int hrubka)
     fillsquare((int)bod1.X, (int)bod1.Y, farba, hrubka);
     }
     savebmp(bmp);
+    br.Dispose();
 }
 public void drawellipse(Bitmap bmp, SolidBrush b, PointF bod1, PointF bod2, int hrubka, bool kresli_body)
 {
@@ -1147,8 +1149,9 @@ public void fill(Bitmap bmp, int X, int Y, Color farba, Color check)
 
 {
 // If the new colour equals the colour being replaced, filled pixels would still match, and the
-// recursion would never stop. The early return also skips loadbmp, so no lock is left open.
-if ((farba == check))
+// fill would never stop. Only the ARGB values count, as a named colour never equals an unnamed one
+// with ==. The early return also skips loadbmp, so no lock is left open.
+if ((farba.ToArgb() == check.ToArgb()))
 {
     return;
 }
@@ -1171,6 +1174,15 @@ savebmp(bmp);
 
 public void seedfill_4(int x, int y)
 {
+    // The pixels still to be tested wait on a stack of their own, so the depth of the call stack
+    // does not grow with the size of the filled area.
+    Stack<Point> zasobnik = new Stack<Point>();
+    zasobnik.Push(new Point(x, y));
+    while (zasobnik.Count > 0)
+    {
+    Point bod = zasobnik.Pop();
+    x = bod.X;
+    y = bod.Y;
     if (x >= minX && y >= minY && x < width && y < height)
     {
 
@@ -1184,13 +1196,12 @@ public void seedfill_4(int x, int y)
             rgbValues[y * width * 4 + x * 4 + 2] = (byte)(NR);
             rgbValues[y * width * 4 + x * 4 + 1] = (byte)(NG);
             rgbValues[y * width * 4 + x * 4 + 0] = (byte)(NB);
-            // The four-neighbour recursion goes one call deeper for each pixel filled, so the
-            // stack depth grows with the size of the filled area.
-            seedfill_4(x - 1, y);
-            seedfill_4(x + 1, y);
-            seedfill_4(x, y - 1);
-            seedfill_4(x, y + 1);
+            zasobnik.Push(new Point(x - 1, y));
+            zasobnik.Push(new Point(x + 1, y));
+            zasobnik.Push(new Point(x, y - 1));
+            zasobnik.Push(new Point(x, y + 1));
         }
+    }
     }
 }
 
@@ -1199,7 +1210,7 @@ public void checked_fill(Bitmap bmp, int X, int Y, Color farba, Color check, Poi
 {
     // Returning before loadbmp keeps LockBits and UnlockBits paired, for the same reason as in
     // fill.
-    if ((farba == check))
+    if ((farba.ToArgb() == check.ToArgb()))
     {
         return;
     }
@@ -1232,16 +1243,22 @@ public void checked_fill(Bitmap bmp, int X, int Y, Color farba, Color check, Poi
 
     p.Increment(1);
     seedfill_S(X, Y, p);
-    // Adding 100 pushes the bar to its maximum once the fill finishes, since the recursion itself
-    // never reports progress.
+    // Adding 100 pushes the bar to its maximum once the fill finishes, since the fill itself never
+    // reports progress.
     p.Increment(100);
     savebmp(bmp);
 }
 
 public void seedfill_S(int x, int y, ProgressBar p)
 {
-
-
+    // As in seedfill_4, the pixels still to be tested wait on a stack of their own.
+    Stack<Point> zasobnik = new Stack<Point>();
+    zasobnik.Push(new Point(x, y));
+    while (zasobnik.Count > 0)
+    {
+    Point bod = zasobnik.Pop();
+    x = bod.X;
+    y = bod.Y;
     // Pixels outside the region stop the spread, so the fill cannot leak past the region's edges
     // even when the colour continues beyond them.
     if (insquare_check(x, y,p) && x >= minX && y >= minY && x < width && y < height)
@@ -1255,11 +1272,12 @@ public void seedfill_S(int x, int y, ProgressBar p)
             rgbValues[y * width * 4 + x * 4 + 2] = (byte)(NR);
             rgbValues[y * width * 4 + x * 4 + 1] = (byte)(NG);
             rgbValues[y * width * 4 + x * 4 + 0] = (byte)(NB);
-            seedfill_S(x - 1, y, p);
-            seedfill_S(x + 1, y, p);
-            seedfill_S(x, y - 1, p);
-            seedfill_S(x, y + 1, p);
+            zasobnik.Push(new Point(x - 1, y));
+            zasobnik.Push(new Point(x + 1, y));
+            zasobnik.Push(new Point(x, y - 1));
+            zasobnik.Push(new Point(x, y + 1));
         }
+    }
     }
 }
 

@@ -282,6 +282,7 @@ public class main_graphics
 				}
 		
 		p.Value = 0;
+		cetka.Dispose();
 		
 		return;
 	}			

@@ -383,7 +383,7 @@ public class pole_utvarov
             farba = uk.daj_farbu();
             if (typ == 3)
             {
-                farba_pozadia = uk.daj_farbu();
+                farba_pozadia = uk.daj_farbu_pozadia();
             }
 
             switch (typ)
@@ -431,9 +431,7 @@ public class pole_utvarov
                         }
                         if (typ == 3)
                         {
-                            // In this call, farba_pozadia is passed where the outline colour was
-                            // passed during loading, and farba is passed as the background colour.
-                            kopia.pridaj_utvar(typ, hrubka, farba_pozadia, farba, Pole);
+                            kopia.pridaj_utvar(typ, hrubka, farba, farba_pozadia, Pole);
                         }
                         else if (typ == 7)
                         {
@@ -509,7 +507,7 @@ public class pole_utvarov
             farba = akt.daj_farbu();
             if (typ == 3)
             {
-                farba_pozadia = akt.daj_farbu();
+                farba_pozadia = akt.daj_farbu_pozadia();
             }
 
             switch (typ)
@@ -615,7 +613,7 @@ public class pole_utvarov
                         }
                         if (typ == 3)
                         {
-                            upravene.pridaj_utvar(typ, hrubka, farba_pozadia, farba, koeficienty_rotacie);
+                            upravene.pridaj_utvar(typ, hrubka, farba, farba_pozadia, koeficienty_rotacie);
                         }
                         else if (typ == 7)
                         {
@@ -682,7 +680,7 @@ public class pole_utvarov
             farba = akt.daj_farbu();
             if (typ == 3)
             {
-                farba_pozadia = akt.daj_farbu();
+                farba_pozadia = akt.daj_farbu_pozadia();
             }
 
             switch (typ)
@@ -767,7 +765,7 @@ public class pole_utvarov
                         }
                         if (typ == 3)
                         {
-                            upravene.pridaj_utvar(typ, hrubka, farba_pozadia, farba, koeficienty_rotacie);
+                            upravene.pridaj_utvar(typ, hrubka, farba, farba_pozadia, koeficienty_rotacie);
                         }
                         else if (typ == 7)
                         {
@@ -833,9 +831,9 @@ public class pole_utvarov
         bod2.X = (float)(hranice[3].X - 2 * b * (b * hranice[3].X + a * hranice[3].Y + c) / (b * b + a * a));
         bod2.Y = (float)(hranice[3].Y - 2 * a * (b * hranice[3].X + a * hranice[3].Y + c) / (b * b + a * a));
 
-        // The new list shares this array with this instance, so the two writes below also change
-        // this instance's corners 2 and 3.
-        upravene.hranice = hranice;
+        // The new list gets its own copy of the corners, so the two writes below leave this
+        // instance's corners as they were.
+        upravene.hranice = this.daj_hranice();
         upravene.hranice[2] = bod1;
         upravene.hranice[3] = bod2;
 
@@ -846,7 +844,7 @@ public class pole_utvarov
             farba = akt.daj_farbu();
             if (typ == 3)
             {
-                farba_pozadia = akt.daj_farbu();
+                farba_pozadia = akt.daj_farbu_pozadia();
             }
 
             switch (typ)
@@ -937,7 +935,7 @@ public class pole_utvarov
                         }
                         if (typ == 3)
                         {
-                            upravene.pridaj_utvar(typ, hrubka, farba_pozadia, farba, koeficienty_rotacie);
+                            upravene.pridaj_utvar(typ, hrubka, farba, farba_pozadia, koeficienty_rotacie);
                         }
                         else if (typ == 7)
                         {
@@ -1001,9 +999,9 @@ public class pole_utvarov
         bod1.Y = (float)(hranice[3].Y - 2 * a * (b * hranice[3].X + a * hranice[3].Y + c) / (b * b + a * a));
         bod2.X = (float)(hranice[0].X - 2 * b * (b * hranice[0].X + a * hranice[0].Y + c) / (b * b + a * a));
         bod2.Y = (float)(hranice[0].Y - 2 * a * (b * hranice[0].X + a * hranice[0].Y + c) / (b * b + a * a));
-        // The new list shares this array with this instance, so the writes below also change this
-        // instance's corners 3 and 0.
-        upravene.hranice = hranice;
+        // The new list gets its own copy of the corners, so the writes below leave this instance's
+        // corners as they were.
+        upravene.hranice = this.daj_hranice();
         upravene.hranice[3] = bod1;
         upravene.hranice[0] = bod2;
 
@@ -1014,7 +1012,7 @@ public class pole_utvarov
             farba = akt.daj_farbu();
             if (typ == 3)
             {
-                farba_pozadia = akt.daj_farbu();
+                farba_pozadia = akt.daj_farbu_pozadia();
             }
 
             switch (typ)
@@ -1103,7 +1101,7 @@ public class pole_utvarov
                         }
                         if (typ == 3)
                         {
-                            upravene.pridaj_utvar(typ, hrubka, farba_pozadia, farba, koeficienty_rotacie);
+                            upravene.pridaj_utvar(typ, hrubka, farba, farba_pozadia, koeficienty_rotacie);
                         }
                         else if (typ == 7)
                         {

@@ -110,6 +110,12 @@ public class utvar
         return Farba;
     }
 
+    public Color daj_farbu_pozadia()
+    {
+        Color Farba_pozadia = this.farba_pozadia;
+        return Farba_pozadia;
+    }
+
     public float daj_a()
     {
         float elipsa_a = this.elipsa_a;

@@ -412,6 +412,7 @@ namespace cviko5
    Form1 pom=null;
    pom = new Form1();
    pom.ShowDialog();   
+   pom.Dispose();
   }
 
   void koniecToolStripMenuItem_Click(object sender, System.EventArgs e)
@@ -454,7 +455,10 @@ namespace cviko5
      pictureBox1.Width = e.X-pictureBox1.Left;
      pictureBox1.Height = e.Y-pictureBox1.Top;   
      // The scratch bitmap is the canvas plus a 350-pixel margin on every side, so a shape of up to
-     // 350 by 350 can be drawn partly off-canvas without leaving the bitmap.
+     // 350 by 350 can be drawn partly off-canvas without leaving the bitmap. What this move replaces
+     // is released here, so a long drag does not pile up bitmaps and Graphics.
+     zvacseny_temp.Dispose();
+     temp.Dispose();
      temp = new Bitmap((int)(pictureBox1.Width + 2 * sirka_utvarov), (int)(pictureBox1.Height + 2 * vyska_utvarov), System.Drawing.Imaging.PixelFormat.Format32bppRgb);
      temp.MakeTransparent(Color.Transparent);
      zvacseny_temp = Graphics.FromImage(temp);
@@ -462,6 +466,8 @@ namespace cviko5
      // The old picture is copied before hmfinalbmp is replaced, then drawn back at 0,0 so existing
      // work survives; shrinking crops it and growing pads it with white.
      zvacsi=new Bitmap(hmfinalbmp);
+     hmfinal.Dispose();
+     hmfinalbmp.Dispose();
      hmfinalbmp = new Bitmap(pictureBox1.Width, pictureBox1.Height, System.Drawing.Imaging.PixelFormat.Format32bppRgb);
      pictureBox1.BackgroundImage = hmfinalbmp;
      hmfinal = Graphics.FromImage(hmfinalbmp);
@@ -470,6 +476,7 @@ namespace cviko5
      // larger than that loses its border beyond those bounds.
      hmtemp.Clear(Color.Transparent);
      hmfinal.DrawImage(zvacsi, 0, 0, zvacsi.Width, zvacsi.Height); 
+     zvacsi.Dispose();
 	    hmtemp.DrawRectangle(p, 0, 0, pictureBox1.Width - 1, pictureBox1.Height - 1);
      pictureBox1.Refresh();     
     }
@@ -485,14 +492,19 @@ namespace cviko5
     pom = new FileStream(openFileDialog1.FileName, System.IO.FileMode.Open);       
     open_image=new pole_utvarov();
     save_open_image=new pole_utvarov();
-    open_image.nacitaj_pole(pom);
+    // The stream is closed before the rest of the setup, even if nacitaj_pole throws.
+    try
+    {
+     open_image.nacitaj_pole(pom);
+    }
+    finally
+    {
+     pom.Close();
+    }
     // Two copies are kept: open_image is transformed in place, save_open_image is the original
     // used to reset it on undo or resize.
     save_open_image=open_image.kopiruj_pole(open_image);    
     otvoreny = 1;
-    // The stream is closed before the rest of the setup; if nacitaj_pole throws, this line is
-    // skipped and the file stays open.
-    pom.Close();    
     transformator.nacitaj(open_image);      
     bod = null;    
     menim = 0;
@@ -545,6 +557,8 @@ namespace cviko5
     menu_hlavne.DrawImage(r2, 83, 83, 78, 78);
     menu_hlavne.DrawImage(r3, 1, 165, 78, 78);
     menu_hlavne.DrawImage(r4, 83, 165, 78, 78);    
+    // Drawn once into the grid, the icons are released, which also unlocks their files.
+    h1.Dispose(); h2.Dispose(); r1.Dispose(); r2.Dispose(); r3.Dispose(); r4.Dispose();
     pictureBox2.Image = mh;
     // The palette is 2 columns by 10 rows on a 22-pixel pitch: a black 20-pixel cell, a white
     // 18-pixel inner fill, then a 16-pixel colour swatch at offset 2. For example row 3 of the
@@ -612,8 +626,14 @@ namespace cviko5
 	if (saveFileDialog1.ShowDialog() == DialogResult.OK && saveFileDialog1.FileName != "")
 	{ 
 	 pom = (FileStream)saveFileDialog1.OpenFile();       
-	 pictureBox1.BackgroundImage.Save(pom, System.Drawing.Imaging.ImageFormat.Bmp); 
-	 pom.Close();
+	 try
+	 {
+	  pictureBox1.BackgroundImage.Save(pom, System.Drawing.Imaging.ImageFormat.Bmp); 
+	 }
+	 finally
+	 {
+	  pom.Close();
+	 }
 	}
     }
   }
@@ -727,6 +747,7 @@ namespace cviko5
    Form_info pom=null;
    pom = new Form_info();
    pom.ShowDialog();
+   pom.Dispose();
    
   }
 

@@ -1,6 +1,5 @@
 using System;
 using System.Drawing;
-using System.Threading;
 using System.Windows.Forms;
 
 namespace cviko5
@@ -59,7 +58,7 @@ namespace cviko5
     // drawn on, so the fill goes into a clone that is then drawn over the picture.
     Bitmap vyplnena = (Bitmap)hmfinalbmp.Clone();
     Color povodna = vyplnena.GetPixel(e.X, e.Y);
-    na_velkom_zasobniku(() => grafika.fill(vyplnena, e.X, e.Y, farba, povodna));
+    grafika.fill(vyplnena, e.X, e.Y, farba, povodna);
     hmfinal.DrawImage(vyplnena, 0, 0, vyplnena.Width, vyplnena.Height);
     zapisane_do_hmfinal = 1;
     pictureBox1.Refresh();
@@ -94,6 +93,7 @@ namespace cviko5
     if (open_image != null)
      zmen_vzorku(open_image.rotuj(uhol_otocenia, open_image), 1);
    }
+   pom.Dispose();
   }
 
   void skalovanieToolStripMenuItem_Click(object sender, System.EventArgs e)
@@ -106,6 +106,7 @@ namespace cviko5
     if (open_image != null)
      zmen_vzorku(open_image.skaluj(skalovaci_koeficient, open_image), skalovaci_koeficient);
    }
+   pom.Dispose();
   }
 
   // The transformed sample replaces the loaded one; a zoom grows the margin of temp with it, and
@@ -132,7 +133,7 @@ namespace cviko5
   void vykresli_vzorku()
   {
    temp = new Bitmap((int)(pictureBox1.Width + 2 * sirka_utvarov), (int)(pictureBox1.Height + 2 * vyska_utvarov), System.Drawing.Imaging.PixelFormat.Format32bppArgb);
-   na_velkom_zasobniku(() => transformator.vykresli((int)sirka_utvarov, (int)vyska_utvarov, temp, progressBar1));
+   transformator.vykresli((int)sirka_utvarov, (int)vyska_utvarov, temp, progressBar1);
   }
 
   // Shows the rendered sample on the overlay with its origin at bod.
@@ -143,18 +144,6 @@ namespace cviko5
    hmtemp.DrawImage(temp, ((Point)bod).X - sirka_utvarov, ((Point)bod).Y - vyska_utvarov, temp.Width, temp.Height);
    hmtemp.DrawRectangle(p, 0, 0, pictureBox1.Width - 1, pictureBox1.Height - 1);
    pictureBox1.Refresh();
-  }
-
-  // grafika's seed fills recurse once per pixel, deeper than the main thread's stack allows; an
-  // exception is passed on to the caller as if the work had run on its own thread.
-  static void na_velkom_zasobniku(ThreadStart praca)
-  {
-   Exception chyba = null;
-   Thread vlakno = new Thread(() => { try { praca(); } catch (Exception ex) { chyba = ex; } }, 1 << 29);
-   vlakno.Start();
-   vlakno.Join();
-   if (chyba != null)
-    throw chyba;
   }
 	}
 }

@@ -5,6 +5,7 @@
  */
 using System;
 using System.Drawing;
+using System.Globalization;
 using System.Windows.Forms;
 
 namespace cviko5
@@ -136,7 +137,7 @@ namespace cviko5
 
 			// On a failed parse the dialog stays open and both uhol and ide keep their values, so
 			// the user can correct the text.
-			if (!(float.TryParse(textBox1.Text, out pom)))
+			if (!(float.TryParse(textBox1.Text, NumberStyles.Float, CultureInfo.CurrentCulture, out pom)))
 				;else 
 				{
 				uhol = pom;

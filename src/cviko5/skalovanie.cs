@@ -5,6 +5,7 @@
  */
 using System;
 using System.Drawing;
+using System.Globalization;
 using System.Windows.Forms;
 
 namespace cviko5
@@ -59,7 +60,7 @@ namespace cviko5
 			this.textBox1.Name = "textBox1";
 			this.textBox1.Size = new System.Drawing.Size(59, 20);
 			this.textBox1.TabIndex = 7;
-			this.textBox1.Text = "1,2";
+			this.textBox1.Text = 1.2f.ToString();
 			// 
 			// button2
 			// 
@@ -115,10 +116,10 @@ namespace cviko5
 		{				
 			float pom;
 
-			// TryParse uses the current culture, so the default text "1,2" reads as 1.2 only where
-			// the comma is the decimal separator. A failed parse leaves the dialog open with koef
-			// unchanged.
-			if (!(float.TryParse(textBox1.Text, out pom)))
+			// TryParse uses the current culture, as the default text 1.2 does, and takes no group
+			// separators, so "1,2" never reads as 12. A failed parse leaves the dialog open with
+			// koef unchanged.
+			if (!(float.TryParse(textBox1.Text, NumberStyles.Float, CultureInfo.CurrentCulture, out pom)))
 				;else 
 				{
 				koef = pom;

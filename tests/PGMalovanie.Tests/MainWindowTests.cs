@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Globalization;
 using System.IO;
 using System.Windows.Forms;
 using cviko5;
@@ -58,7 +59,8 @@ public class MainWindowTests
         Volaj(okno, "pictureBox3_MouseClick", null, Mys(MouseButtons.Left, 5, 73));
         Volaj(okno, "pictureBox4_MouseClick", null, Mys(MouseButtons.Left, 5, 5));
         Color cervena = Color.FromArgb(255, 255, 0, 0);
-        // The blank canvas is larger than the main thread's stack can fill.
+        // The blank canvas is larger than a fill recursing once per pixel could cover on the main
+        // thread's stack.
         Volaj(okno, "pictureBox1_MouseClick", null, Mys(MouseButtons.Left, 300, 300));
         Assert.Equal(cervena, okno.hmfinalbmp.GetPixel(0, 0));
         Assert.Equal(cervena, okno.hmfinalbmp.GetPixel(okno.hmfinalbmp.Width - 1, okno.hmfinalbmp.Height - 1));
@@ -225,6 +227,40 @@ public class MainWindowTests
         Assert.Equal(2, okno.skalovaci_koeficient);
         Assert.Equal(700, okno.sirka_utvarov);
         Assert.Equal(-40, okno.open_image.Prvy().daj_pole()[0].X, 3);
+
+        // Where the decimal point is a dot, "1,5" is refused rather than read as 15, and the
+        // default factor reads as 1.2.
+        CultureInfo kultura = CultureInfo.CurrentCulture;
+        CultureInfo.CurrentCulture = new CultureInfo("en-US");
+        try
+        {
+            bool uhol_otvoreny = false;
+            Odpovedz<rotacia>(d =>
+            {
+                Daj<TextBox>(d, "textBox1").Text = "1,5";
+                Volaj(d, "button1_Click", null, EventArgs.Empty);
+                uhol_otvoreny = d.Visible;
+                Volaj(d, "button2_Click", null, EventArgs.Empty);
+            });
+            Volaj(okno, "rotaciaToolStripMenuItem_Click", null, EventArgs.Empty);
+            Odpovedz<skalovanie>(d =>
+            {
+                string predvoleny = Daj<TextBox>(d, "textBox1").Text;
+                Daj<TextBox>(d, "textBox1").Text = "1,5";
+                Volaj(d, "button1_Click", null, EventArgs.Empty);
+                otvoreny = d.Visible;
+                Daj<TextBox>(d, "textBox1").Text = predvoleny;
+                Volaj(d, "button1_Click", null, EventArgs.Empty);
+            });
+            Volaj(okno, "skalovanieToolStripMenuItem_Click", null, EventArgs.Empty);
+            Assert.True(uhol_otvoreny && otvoreny);
+            Assert.Equal(90, okno.uhol_otocenia);
+            Assert.Equal(1.2f, okno.skalovaci_koeficient);
+        }
+        finally
+        {
+            CultureInfo.CurrentCulture = kultura;
+        }
         okno.Close();
     }
 
@@ -234,8 +270,11 @@ public class MainWindowTests
         Form_main okno = Okno();
         PictureBox platno = Daj<PictureBox>(okno, "pictureBox1");
         Size povodna = platno.Size;
+        Bitmap pred_tahom = okno.hmfinalbmp;
         Volaj(okno, "Form_main_MouseDown", null, Mys(MouseButtons.Left, platno.Right + 3, platno.Bottom + 3));
         Volaj(okno, "Form_main_MouseMove", null, Mys(MouseButtons.Left, platno.Left + 500, platno.Top + 400));
+        // Each move releases the picture that it replaced.
+        Assert.Throws<ArgumentException>(() => pred_tahom.Width);
         Volaj(okno, "Form_main_MouseUp", null, Mys(MouseButtons.Left, platno.Left + 500, platno.Top + 400));
         Assert.Equal(new Size(500, 400), platno.Size);
         Assert.Equal(new Size(500, 400), okno.hmfinalbmp.Size);

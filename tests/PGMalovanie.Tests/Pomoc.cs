@@ -2,8 +2,6 @@ using System;
 using System.Drawing;
 using System.IO;
 using System.Reflection;
-using System.Runtime.ExceptionServices;
-using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -99,18 +97,6 @@ static class Pomoc
     {
         Daj<FileDialog>(okno, dialog).FileName = cesta;
         Odpovedz<Form>(f => f.AcceptButton.PerformClick(), f => f.AcceptButton != null);
-    }
-
-    // The program renders on its main thread, whose 8 MB stack the recursive seed fills need; a test
-    // thread gets such a stack here.
-    public static void NaHlavnomZasobniku(Action telo)
-    {
-        Exception chyba = null;
-        Thread vlakno = new Thread(() => { try { telo(); } catch (Exception e) { chyba = e; } }, 8 << 20);
-        vlakno.Start();
-        vlakno.Join();
-        if (chyba != null)
-            ExceptionDispatchInfo.Capture(chyba).Throw();
     }
 
     public static bool Cierna(Bitmap bmp, int x, int y)

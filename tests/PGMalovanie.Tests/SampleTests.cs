@@ -12,7 +12,7 @@ public class SampleTests
         Bitmap bmp = new Bitmap(velkost, velkost, PixelFormat.Format32bppArgb);
         main_graphics transformator = new main_graphics();
         transformator.nacitaj(vzorka);
-        NaHlavnomZasobniku(() => transformator.vykresli(x, y, bmp, new ProgressBar()));
+        transformator.vykresli(x, y, bmp, new ProgressBar());
         return bmp;
     }
 
@@ -47,6 +47,24 @@ public class SampleTests
         Assert.Equal(Color.FromArgb(255, 255, 0, 0), bmp.GetPixel(449, 449));
         Assert.False(Kreslene(bmp, 460, 200));
         Assert.False(Kreslene(bmp, 50, 50));
+
+        // A named colour equal to the area by value alone changes nothing, and both fills end.
+        grafika graf = new grafika();
+        graf.fill(bmp, 110, 110, Color.Red, bmp.GetPixel(110, 110));
+        graf.checked_fill(bmp, 110, 110, Color.Red, bmp.GetPixel(110, 110), vyplna.daj_hranice(), new ProgressBar());
+        Assert.Equal(Color.FromArgb(255, 255, 0, 0), bmp.GetPixel(449, 449));
+    }
+
+    [Fact]
+    public void TransformsKeepBothColoursOfAFill()
+    {
+        pole_utvarov vzorka = Nacitaj(Subor(3, 1, 255, 0, 0, 0, 0, 255, 10, 10, -999999));
+        foreach (Func<pole_utvarov, pole_utvarov> zmena in new Func<pole_utvarov, pole_utvarov>[] { v => v.kopiruj_pole(v), v => v.rotuj(90, v), v => v.skaluj(2, v), v => v.preklop_vertical(v), v => v.preklop_horizontal(v) })
+        {
+            utvar vypln = zmena(vzorka).Prvy();
+            Assert.Equal(Color.FromArgb(255, 255, 0, 0), vypln.daj_farbu());
+            Assert.Equal(Color.FromArgb(255, 0, 0, 255), vypln.daj_farbu_pozadia());
+        }
     }
 
     [Fact]
@@ -57,6 +75,8 @@ public class SampleTests
         vzorka.preklop_vertical(vzorka);
         vzorka.preklop_horizontal(vzorka);
         Assert.Equal(new PointF(350, 350), kopia.daj_hranice()[2]);
+        // The flips leave the corners of the list they were called on as they were.
+        Assert.Equal(kopia.daj_hranice(), vzorka.daj_hranice());
         // Reset from the copy, as Uprav > Spat does, the line still draws.
         Bitmap bmp = Vykresli(kopia.kopiruj_pole(kopia), 0, 0, 350);
         Assert.True(Kreslene(bmp, 150, 100));
