@@ -1180,28 +1180,28 @@ public void seedfill_4(int x, int y)
     zasobnik.Push(new Point(x, y));
     while (zasobnik.Count > 0)
     {
-    Point bod = zasobnik.Pop();
-    x = bod.X;
-    y = bod.Y;
-    if (x >= minX && y >= minY && x < width && y < height)
-    {
-
-        // A pixel is replaced only when all four channels match the colour being filled. The index
-        // assumes 4 bytes per pixel in B,G,R,A order, with each row exactly width*4 bytes long, so
-        // the bitmap must be 32 bits per pixel.
-        if (rgbValues[y * width * 4 + x * 4 + 0] == B && rgbValues[y * width * 4 + x * 4 + 1] == G && rgbValues[y * width * 4 + x * 4 + 2] == R && rgbValues[y * width * 4 + x * 4 + 3] == A)
+        Point bod = zasobnik.Pop();
+        x = bod.X;
+        y = bod.Y;
+        if (x >= minX && y >= minY && x < width && y < height)
         {
 
-            rgbValues[y * width * 4 + x * 4 + 3] = (byte)(NA);
-            rgbValues[y * width * 4 + x * 4 + 2] = (byte)(NR);
-            rgbValues[y * width * 4 + x * 4 + 1] = (byte)(NG);
-            rgbValues[y * width * 4 + x * 4 + 0] = (byte)(NB);
-            zasobnik.Push(new Point(x - 1, y));
-            zasobnik.Push(new Point(x + 1, y));
-            zasobnik.Push(new Point(x, y - 1));
-            zasobnik.Push(new Point(x, y + 1));
+            // A pixel is replaced only when all four channels match the colour being filled. The index
+            // assumes 4 bytes per pixel in B,G,R,A order, with each row exactly width*4 bytes long, so
+            // the bitmap must be 32 bits per pixel.
+            if (rgbValues[y * width * 4 + x * 4 + 0] == B && rgbValues[y * width * 4 + x * 4 + 1] == G && rgbValues[y * width * 4 + x * 4 + 2] == R && rgbValues[y * width * 4 + x * 4 + 3] == A)
+            {
+
+                rgbValues[y * width * 4 + x * 4 + 3] = (byte)(NA);
+                rgbValues[y * width * 4 + x * 4 + 2] = (byte)(NR);
+                rgbValues[y * width * 4 + x * 4 + 1] = (byte)(NG);
+                rgbValues[y * width * 4 + x * 4 + 0] = (byte)(NB);
+                zasobnik.Push(new Point(x - 1, y));
+                zasobnik.Push(new Point(x + 1, y));
+                zasobnik.Push(new Point(x, y - 1));
+                zasobnik.Push(new Point(x, y + 1));
+            }
         }
-    }
     }
 }
 
@@ -1256,28 +1256,28 @@ public void seedfill_S(int x, int y, ProgressBar p)
     zasobnik.Push(new Point(x, y));
     while (zasobnik.Count > 0)
     {
-    Point bod = zasobnik.Pop();
-    x = bod.X;
-    y = bod.Y;
-    // Pixels outside the region stop the spread, so the fill cannot leak past the region's edges
-    // even when the colour continues beyond them.
-    if (insquare_check(x, y,p) && x >= minX && y >= minY && x < width && y < height)
-    {
-
-
-        if (rgbValues[y * width * 4 + x * 4 + 0] == B && rgbValues[y * width * 4 + x * 4 + 1] == G && rgbValues[y * width * 4 + x * 4 + 2] == R && rgbValues[y * width * 4 + x * 4 + 3] == A)
+        Point bod = zasobnik.Pop();
+        x = bod.X;
+        y = bod.Y;
+        // Pixels outside the region stop the spread, so the fill cannot leak past the region's edges
+        // even when the colour continues beyond them.
+        if (insquare_check(x, y,p) && x >= minX && y >= minY && x < width && y < height)
         {
 
-            rgbValues[y * width * 4 + x * 4 + 3] = (byte)(NA);
-            rgbValues[y * width * 4 + x * 4 + 2] = (byte)(NR);
-            rgbValues[y * width * 4 + x * 4 + 1] = (byte)(NG);
-            rgbValues[y * width * 4 + x * 4 + 0] = (byte)(NB);
-            zasobnik.Push(new Point(x - 1, y));
-            zasobnik.Push(new Point(x + 1, y));
-            zasobnik.Push(new Point(x, y - 1));
-            zasobnik.Push(new Point(x, y + 1));
+
+            if (rgbValues[y * width * 4 + x * 4 + 0] == B && rgbValues[y * width * 4 + x * 4 + 1] == G && rgbValues[y * width * 4 + x * 4 + 2] == R && rgbValues[y * width * 4 + x * 4 + 3] == A)
+            {
+
+                rgbValues[y * width * 4 + x * 4 + 3] = (byte)(NA);
+                rgbValues[y * width * 4 + x * 4 + 2] = (byte)(NR);
+                rgbValues[y * width * 4 + x * 4 + 1] = (byte)(NG);
+                rgbValues[y * width * 4 + x * 4 + 0] = (byte)(NB);
+                zasobnik.Push(new Point(x - 1, y));
+                zasobnik.Push(new Point(x + 1, y));
+                zasobnik.Push(new Point(x, y - 1));
+                zasobnik.Push(new Point(x, y + 1));
+            }
         }
-    }
     }
 }
 
