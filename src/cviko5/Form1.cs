@@ -301,9 +301,8 @@ namespace cviko5
 		{
 			if (saveFileDialog1.ShowDialog() == DialogResult.OK && saveFileDialog1.FileName != "")
 			{
-				FileStream pom = (FileStream)saveFileDialog1.OpenFile();
-				uloz(pom);
-				pom.Close();
+				using (Stream pom = saveFileDialog1.OpenFile())
+					uloz(pom);
 			}
 		}
 
