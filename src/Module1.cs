@@ -16,12 +16,4 @@ internal partial class Module1
         result = 0;
         return result;
     }
-
-    internal static double sin(double x) { return Math.Sin(x); }
-    internal static double cos(double x) { return Math.Cos(x); }
-    internal static double tan(double x) { return Math.Tan(x); }
-    internal static double sqrt(double x) { return Math.Sqrt(x); }
-    internal static double fabs(double x) { return Math.Abs(x); }
-    internal static int abs(int x) { return Math.Abs(x); }
-    internal static double abs(double x) { return Math.Abs(x); }
 }

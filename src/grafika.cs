@@ -858,8 +858,8 @@ bool kontrola = true;
     int xc = (int)bod1.X;
     oy = (int)bod1.Y;
 
-    int dx = (int)Module1.abs((float)(bod2.X - bod1.X));
-    int dy = (int)Module1.abs((float)(bod2.Y - bod1.Y));
+    int dx = (int)Math.Abs((float)(bod2.X - bod1.X));
+    int dy = (int)Math.Abs((float)(bod2.Y - bod1.Y));
 
     // For thin ellipses, a semi-axis of 5 pixels or less, this switches to the Bézier version;
     // savebmp still has to run before returning.
@@ -942,8 +942,8 @@ bool kontrola = true;
 
     int r, j, cv;
     // The semi-axes are cast to int, so fractional distances are dropped.
-    float a = (int)Module1.fabs((float)(bod2.X - bod1.X));
-    float vys1 = (int)Module1.fabs((float)(bod2.Y - bod1.Y));
+    float a = (int)Math.Abs((float)(bod2.X - bod1.X));
+    float vys1 = (int)Math.Abs((float)(bod2.Y - bod1.Y));
 
 
 
@@ -962,24 +962,24 @@ bool kontrola = true;
         alfa_1 = (float)(n * Math.PI / 2);
         anglebeta = (float)(Math.PI / 2 + n * Math.PI / 2);
 
-        b[0].X = (float)(x + a * Module1.cos(anglealfa) * Module1.cos(alfa_1) - vys1 * Module1.sin(anglealfa) * Module1.sin(alfa_1));
-        b[0].Y = (float)(y + a * Module1.sin(anglealfa) * Module1.cos(alfa_1) + vys1 * Module1.cos(anglealfa) * Module1.sin(alfa_1));
+        b[0].X = (float)(x + a * Math.Cos(anglealfa) * Math.Cos(alfa_1) - vys1 * Math.Sin(anglealfa) * Math.Sin(alfa_1));
+        b[0].Y = (float)(y + a * Math.Sin(anglealfa) * Math.Cos(alfa_1) + vys1 * Math.Cos(anglealfa) * Math.Sin(alfa_1));
 
-        b[3].X = (float)(x + a * Module1.cos(anglealfa) * Module1.cos(anglebeta) - vys1 * Module1.sin(anglealfa) * Module1.sin(anglebeta));
-        b[3].Y = (float)(y + a * Module1.sin(anglealfa) * Module1.cos(anglebeta) + vys1 * Module1.cos(anglealfa) * Module1.sin(anglebeta));
+        b[3].X = (float)(x + a * Math.Cos(anglealfa) * Math.Cos(anglebeta) - vys1 * Math.Sin(anglealfa) * Math.Sin(anglebeta));
+        b[3].Y = (float)(y + a * Math.Sin(anglealfa) * Math.Cos(anglebeta) + vys1 * Math.Cos(anglealfa) * Math.Sin(anglebeta));
 
         b[1] = b[0];
         b[2] = b[3];
 
         // The handle length factor for an arc of angle θ is sin θ·(√(4+3tan²(θ/2))−1)/3. For
         // θ=π/2, it is (√7−1)/3 ≈ 0.549.
-        vzorec = (float)(Module1.sin(anglebeta - alfa_1) * (Module1.sqrt((float)(4 + 3 * Module1.tan((anglebeta - alfa_1) / 2) * Module1.tan((anglebeta - alfa_1) / 2))) - 1) / 3);
+        vzorec = (float)(Math.Sin(anglebeta - alfa_1) * (Math.Sqrt((float)(4 + 3 * Math.Tan((anglebeta - alfa_1) / 2) * Math.Tan((anglebeta - alfa_1) / 2))) - 1) / 3);
 
-        b[1].X = (float)(b[1].X + vzorec * (-a * Module1.cos(anglealfa) * Module1.sin(alfa_1) - vys1 * Module1.sin(anglealfa) * Module1.cos(alfa_1)));
-        b[1].Y = (float)(b[1].Y + vzorec * (-a * Module1.sin(anglealfa) * Module1.sin(alfa_1) + vys1 * Module1.cos(anglealfa) * Module1.cos(alfa_1)));
+        b[1].X = (float)(b[1].X + vzorec * (-a * Math.Cos(anglealfa) * Math.Sin(alfa_1) - vys1 * Math.Sin(anglealfa) * Math.Cos(alfa_1)));
+        b[1].Y = (float)(b[1].Y + vzorec * (-a * Math.Sin(anglealfa) * Math.Sin(alfa_1) + vys1 * Math.Cos(anglealfa) * Math.Cos(alfa_1)));
 
-        b[2].X = (float)(b[2].X - vzorec * (-a * Module1.cos(anglealfa) * Module1.sin(anglebeta) - vys1 * Module1.sin(anglealfa) * Module1.cos(anglebeta)));
-        b[2].Y = (float)(b[2].Y - vzorec * (-a * Module1.sin(anglealfa) * Module1.sin(anglebeta) + vys1 * Module1.cos(anglealfa) * Module1.cos(anglebeta)));
+        b[2].X = (float)(b[2].X - vzorec * (-a * Math.Cos(anglealfa) * Math.Sin(anglebeta) - vys1 * Math.Sin(anglealfa) * Math.Cos(anglebeta)));
+        b[2].Y = (float)(b[2].Y - vzorec * (-a * Math.Sin(anglealfa) * Math.Sin(anglebeta) + vys1 * Math.Cos(anglealfa) * Math.Cos(anglebeta)));
 
         t = 0;
         j = 3;
@@ -1055,22 +1055,22 @@ public void drawellipse_S(Bitmap bmp, SolidBrush br, PointF bod1, PointF bod2, f
         alfa_1 = (float)(n * Math.PI / 2);
         anglebeta = (float)(Math.PI / 2 + n * Math.PI / 2);
 
-        b[0].X = (float)(x + a * Module1.cos(anglealfa) * Module1.cos(alfa_1) - vys1 * Module1.sin(anglealfa) * Module1.sin(alfa_1));
-        b[0].Y = (float)(y + a * Module1.sin(anglealfa) * Module1.cos(alfa_1) + vys1 * Module1.cos(anglealfa) * Module1.sin(alfa_1));
+        b[0].X = (float)(x + a * Math.Cos(anglealfa) * Math.Cos(alfa_1) - vys1 * Math.Sin(anglealfa) * Math.Sin(alfa_1));
+        b[0].Y = (float)(y + a * Math.Sin(anglealfa) * Math.Cos(alfa_1) + vys1 * Math.Cos(anglealfa) * Math.Sin(alfa_1));
 
-        b[3].X = (float)(x + a * Module1.cos(anglealfa) * Module1.cos(anglebeta) - vys1 * Module1.sin(anglealfa) * Module1.sin(anglebeta));
-        b[3].Y = (float)(y + a * Module1.sin(anglealfa) * Module1.cos(anglebeta) + vys1 * Module1.cos(anglealfa) * Module1.sin(anglebeta));
+        b[3].X = (float)(x + a * Math.Cos(anglealfa) * Math.Cos(anglebeta) - vys1 * Math.Sin(anglealfa) * Math.Sin(anglebeta));
+        b[3].Y = (float)(y + a * Math.Sin(anglealfa) * Math.Cos(anglebeta) + vys1 * Math.Cos(anglealfa) * Math.Sin(anglebeta));
 
         b[1] = b[0];
         b[2] = b[3];
 
-        vzorec = (float)(Module1.sin(anglebeta - alfa_1) * (Module1.sqrt((float)(4 + 3 * Module1.tan((anglebeta - alfa_1) / 2) * Module1.tan((anglebeta - alfa_1) / 2))) - 1) / 3);
+        vzorec = (float)(Math.Sin(anglebeta - alfa_1) * (Math.Sqrt((float)(4 + 3 * Math.Tan((anglebeta - alfa_1) / 2) * Math.Tan((anglebeta - alfa_1) / 2))) - 1) / 3);
 
-        b[1].X = (float)(b[1].X + vzorec * (-a * Module1.cos(anglealfa) * Module1.sin(alfa_1) - vys1 * Module1.sin(anglealfa) * Module1.cos(alfa_1)));
-        b[1].Y = (float)(b[1].Y + vzorec * (-a * Module1.sin(anglealfa) * Module1.sin(alfa_1) + vys1 * Module1.cos(anglealfa) * Module1.cos(alfa_1)));
+        b[1].X = (float)(b[1].X + vzorec * (-a * Math.Cos(anglealfa) * Math.Sin(alfa_1) - vys1 * Math.Sin(anglealfa) * Math.Cos(alfa_1)));
+        b[1].Y = (float)(b[1].Y + vzorec * (-a * Math.Sin(anglealfa) * Math.Sin(alfa_1) + vys1 * Math.Cos(anglealfa) * Math.Cos(alfa_1)));
 
-        b[2].X = (float)(b[2].X - vzorec * (-a * Module1.cos(anglealfa) * Module1.sin(anglebeta) - vys1 * Module1.sin(anglealfa) * Module1.cos(anglebeta)));
-        b[2].Y = (float)(b[2].Y - vzorec * (-a * Module1.sin(anglealfa) * Module1.sin(anglebeta) + vys1 * Module1.cos(anglealfa) * Module1.cos(anglebeta)));
+        b[2].X = (float)(b[2].X - vzorec * (-a * Math.Cos(anglealfa) * Math.Sin(anglebeta) - vys1 * Math.Sin(anglealfa) * Math.Cos(anglebeta)));
+        b[2].Y = (float)(b[2].Y - vzorec * (-a * Math.Sin(anglealfa) * Math.Sin(anglebeta) + vys1 * Math.Cos(anglealfa) * Math.Cos(anglebeta)));
 
         t = 0;
         j = 3;
@@ -1296,7 +1296,7 @@ bmpData = bmp.LockBits(rec, ImageLockMode.ReadWrite, bmp.PixelFormat);
 pt = bmpData.Scan0;
 ptr = pt;
 // Stride can be negative for bottom-up bitmaps, so its absolute value is used for the buffer size.
-bytes = Module1.abs(bmpData.Stride) * bmp.Height;
+bytes = Math.Abs(bmpData.Stride) * bmp.Height;
 rgbValues = new byte[bytes];
 
 // Copy the RGB values into the array.
@@ -1379,13 +1379,13 @@ public bool insquare_check(int X, int Y)
     // of one triangle. For the default 350 by 350 square and the point (10,10), the four triangles
     // give 1750 + 59500 + 59500 + 1750 = 122500, which equals plocha_hranice. A point outside
     // gives a larger sum.
-    plocha += (float)(Module1.fabs((float)((hranice[1].X * hranice[0].Y - hranice[0].X * hranice[1].Y)+(((float)X *  hranice[1].Y- hranice[1].X * (float)Y) + (hranice[0].X * (float)Y - (float)X * hranice[0].Y))) / 2));
-    plocha += (float)(Module1.fabs((float)((hranice[2].X * hranice[1].Y - hranice[1].X * hranice[2].Y) + (((float)X * hranice[2].Y - hranice[2].X * (float)Y) + (hranice[1].X * (float)Y - (float)X * hranice[1].Y))) / 2));
-    plocha += (float)(Module1.fabs((float)((hranice[3].X * hranice[2].Y - hranice[2].X * hranice[3].Y) + (((float)X * hranice[3].Y - hranice[3].X * (float)Y) + (hranice[2].X * (float)Y - (float)X * hranice[2].Y))) / 2));
-    plocha += (float)(Module1.fabs((float)((hranice[0].X * hranice[3].Y - hranice[3].X * hranice[0].Y) + (((float)X * hranice[0].Y - hranice[0].X * (float)Y) + (hranice[3].X * (float)Y - (float)X * hranice[3].Y))) / 2));
+    plocha += (float)(Math.Abs((float)((hranice[1].X * hranice[0].Y - hranice[0].X * hranice[1].Y)+(((float)X *  hranice[1].Y- hranice[1].X * (float)Y) + (hranice[0].X * (float)Y - (float)X * hranice[0].Y))) / 2));
+    plocha += (float)(Math.Abs((float)((hranice[2].X * hranice[1].Y - hranice[1].X * hranice[2].Y) + (((float)X * hranice[2].Y - hranice[2].X * (float)Y) + (hranice[1].X * (float)Y - (float)X * hranice[1].Y))) / 2));
+    plocha += (float)(Math.Abs((float)((hranice[3].X * hranice[2].Y - hranice[2].X * hranice[3].Y) + (((float)X * hranice[3].Y - hranice[3].X * (float)Y) + (hranice[2].X * (float)Y - (float)X * hranice[2].Y))) / 2));
+    plocha += (float)(Math.Abs((float)((hranice[0].X * hranice[3].Y - hranice[3].X * hranice[0].Y) + (((float)X * hranice[0].Y - hranice[0].X * (float)Y) + (hranice[3].X * (float)Y - (float)X * hranice[3].Y))) / 2));
     // The tolerance of 1 absorbs float rounding in the triangle sums, so points lying on an edge
     // still count as inside.
-    if (Module1.fabs((float)(plocha - plocha_hranice)) <= 1)
+    if (Math.Abs((float)(plocha - plocha_hranice)) <= 1)
     {
         kontrola = true;
     }
@@ -1402,11 +1402,11 @@ public bool insquare_check(int X, int Y,ProgressBar p)
     bool kontrola;
     float plocha=0;
     // This is the same test as the two-argument overload; the ProgressBar is not used here.
-    plocha += (float)(Module1.fabs((float)((hranice[1].X * hranice[0].Y - hranice[0].X * hranice[1].Y)+(((float)X *  hranice[1].Y- hranice[1].X * (float)Y) + (hranice[0].X * (float)Y - (float)X * hranice[0].Y))) / 2));
-    plocha += (float)(Module1.fabs((float)((hranice[2].X * hranice[1].Y - hranice[1].X * hranice[2].Y) + (((float)X * hranice[2].Y - hranice[2].X * (float)Y) + (hranice[1].X * (float)Y - (float)X * hranice[1].Y))) / 2));
-    plocha += (float)(Module1.fabs((float)((hranice[3].X * hranice[2].Y - hranice[2].X * hranice[3].Y) + (((float)X * hranice[3].Y - hranice[3].X * (float)Y) + (hranice[2].X * (float)Y - (float)X * hranice[2].Y))) / 2));
-    plocha += (float)(Module1.fabs((float)((hranice[0].X * hranice[3].Y - hranice[3].X * hranice[0].Y) + (((float)X * hranice[0].Y - hranice[0].X * (float)Y) + (hranice[3].X * (float)Y - (float)X * hranice[3].Y))) / 2));
-    if (Module1.fabs((float)(plocha - plocha_hranice)) <= 1)
+    plocha += (float)(Math.Abs((float)((hranice[1].X * hranice[0].Y - hranice[0].X * hranice[1].Y)+(((float)X *  hranice[1].Y- hranice[1].X * (float)Y) + (hranice[0].X * (float)Y - (float)X * hranice[0].Y))) / 2));
+    plocha += (float)(Math.Abs((float)((hranice[2].X * hranice[1].Y - hranice[1].X * hranice[2].Y) + (((float)X * hranice[2].Y - hranice[2].X * (float)Y) + (hranice[1].X * (float)Y - (float)X * hranice[1].Y))) / 2));
+    plocha += (float)(Math.Abs((float)((hranice[3].X * hranice[2].Y - hranice[2].X * hranice[3].Y) + (((float)X * hranice[3].Y - hranice[3].X * (float)Y) + (hranice[2].X * (float)Y - (float)X * hranice[2].Y))) / 2));
+    plocha += (float)(Math.Abs((float)((hranice[0].X * hranice[3].Y - hranice[3].X * hranice[0].Y) + (((float)X * hranice[0].Y - hranice[0].X * (float)Y) + (hranice[3].X * (float)Y - (float)X * hranice[3].Y))) / 2));
+    if (Math.Abs((float)(plocha - plocha_hranice)) <= 1)
     {
         kontrola = true;
     }

@@ -470,9 +470,9 @@ public class pole_utvarov
         PointF odchylka;
         float xx, xy, yx, yy;
         PointF vTL, vTA, vPA, vPL;
-        // odchylka.X and odchylka.Y hold Module1.cos and Module1.sin of the angle converted to
+        // odchylka.X and odchylka.Y hold the cosine and sine of the angle converted to
         // radians. For example, 90 degrees becomes π/2 radians.
-        odchylka = new PointF((float)Module1.cos(uhol * (Math.PI / 180)), (float)Module1.sin(uhol * (Math.PI / 180)));
+        odchylka = new PointF((float)Math.Cos(uhol * (Math.PI / 180)), (float)Math.Sin(uhol * (Math.PI / 180)));
         farba = Color.FromArgb(255, 255, 255);
         farba_pozadia = Color.FromArgb(255, 255, 255);
         Pole = null;

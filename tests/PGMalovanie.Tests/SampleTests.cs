@@ -22,10 +22,10 @@ public class SampleTests
     }
 
     [Fact]
-    public void EllipsesAreDrawnThroughModule1Math()
+    public void EllipsesAreDrawnAtEveryAngle()
     {
-        // Centre (100,100), a = 60, b = 20: at angle 0 by drawellipse (abs), at 90 by the Bezier
-        // arcs of drawellipse_S (sin, cos, tan, sqrt), which stand it upright.
+        // Centre (100,100), a = 60, b = 20: at angle 0 by drawellipse, at 90 by the Bezier arcs of
+        // drawellipse_S, which stand it upright.
         pole_utvarov lezi = Nacitaj(Subor(7, 1, 0, 0, 0, 100, 100, 60, 20, -999999));
         Bitmap vodorovna = Vykresli(lezi, 0, 0, 350);
         Assert.True(Kreslene(vodorovna, 160, 100));
