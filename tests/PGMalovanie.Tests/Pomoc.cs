@@ -35,7 +35,7 @@ static class Pomoc
         return new MouseEventArgs(tlacidlo, 1, x, y, 0);
     }
 
-    // The main window as Module1 starts it, shown and painted once; Form_main_Paint reads
+    // The main window as Program starts it, shown and painted once; Form_main_Paint reads
     // resources/ from the working directory.
     public static cviko5.Form_main Okno()
     {
