@@ -24,7 +24,7 @@ namespace cviko5
    public int menim_velkost_pb,zmenena_velkost;
    public int fill;
    public Pen p;
-   public ValueType bod,vzdialenost_od_bodu;
+   public Point? bod,vzdialenost_od_bodu;
    public PointF[] pom_pole_fill;
    private SaveFileDialog saveFileDialog1;
    private PictureBox pictureBox3;

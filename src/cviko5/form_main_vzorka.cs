@@ -11,9 +11,9 @@ namespace cviko5
    if (e.Button != MouseButtons.Left || vyber_akcie == 7 || open_image == null)
     return;
    // A press over the placed sample starts a drag; anywhere else the sample is placed there.
-   if (menim == 1 && transformator.inside_check(e.X - ((Point)bod).X, e.Y - ((Point)bod).Y, open_image.daj_hranice()))
+   if (menim == 1 && transformator.inside_check(e.X - bod.Value.X, e.Y - bod.Value.Y, open_image.daj_hranice()))
    {
-    vzdialenost_od_bodu = new Point(e.X - ((Point)bod).X, e.Y - ((Point)bod).Y);
+    vzdialenost_od_bodu = new Point(e.X - bod.Value.X, e.Y - bod.Value.Y);
     return;
    }
    bod = new Point(e.X, e.Y);
@@ -26,7 +26,7 @@ namespace cviko5
   {
    if (e.Button == MouseButtons.Left && vzdialenost_od_bodu != null && menim == 1)
    {
-    bod = new Point(e.X - ((Point)vzdialenost_od_bodu).X, e.Y - ((Point)vzdialenost_od_bodu).Y);
+    bod = new Point(e.X - vzdialenost_od_bodu.Value.X, e.Y - vzdialenost_od_bodu.Value.Y);
     ukaz_vzorku();
    }
   }
@@ -42,7 +42,7 @@ namespace cviko5
    {
     // The placed sample is stamped into the picture and stays loaded for further copies.
     spat = new Bitmap(hmfinalbmp);
-    hmfinal.DrawImage(temp, ((Point)bod).X - sirka_utvarov, ((Point)bod).Y - vyska_utvarov, temp.Width, temp.Height);
+    hmfinal.DrawImage(temp, bod.Value.X - sirka_utvarov, bod.Value.Y - vyska_utvarov, temp.Width, temp.Height);
     zapisane_do_hmfinal = 1;
     menim = 0;
     bod = null;
@@ -141,7 +141,7 @@ namespace cviko5
   {
    p.Color = Color.Black;
    hmtemp.Clear(Color.Transparent);
-   hmtemp.DrawImage(temp, ((Point)bod).X - sirka_utvarov, ((Point)bod).Y - vyska_utvarov, temp.Width, temp.Height);
+   hmtemp.DrawImage(temp, bod.Value.X - sirka_utvarov, bod.Value.Y - vyska_utvarov, temp.Width, temp.Height);
    hmtemp.DrawRectangle(p, 0, 0, pictureBox1.Width - 1, pictureBox1.Height - 1);
    pictureBox1.Refresh();
   }
