@@ -81,7 +81,7 @@ public class pole_utvarov
 
     #region operacie_nacitaj
     /// <summary>
-    /// Reads shape records until the stream position reaches its length. Each record is Typ, First,
+    /// Reads shape records until the stream position reaches its length. Each record is Typ, Hrubka,
     /// three ints for red, green and blue, then three more colour ints for type 3 only, then X,Y
     /// int pairs ended by the value -999999. If the stream ends inside a record, ReadInt32 throws
     /// EndOfStreamException, and the shapes read before that point stay in the list.
@@ -91,15 +91,12 @@ public class pole_utvarov
         BinaryReader br;
         br = null;
 
-        int Typ, First, b, Hrubka = 0, blok, blok1;
+        int Typ, Hrubka, X, Y;
         Color Farba = Color.FromArgb(255, 255, 255);
         Color Farba_pozadia = Color.FromArgb(255, 255, 255);
         PointF[] Pole = null;
         Pole = new PointF[4];
         Pole_bodov Zoznam = null;
-        // blok and blok1 are assigned here and not read anywhere below.
-        blok = 999999;
-        blok1 = 0;
 
         br = new BinaryReader(data);
         while (br.BaseStream.Position < br.BaseStream.Length)
@@ -108,7 +105,7 @@ public class pole_utvarov
             // the next.
             Zoznam = new Pole_bodov();
             Typ = br.ReadInt32();
-            First = br.ReadInt32();
+            Hrubka = br.ReadInt32();
             // The colour is always fully opaque. Color.FromArgb throws if a component read from
             // the file is outside 0 to 255.
             Farba = Color.FromArgb(255, br.ReadInt32(), br.ReadInt32(), br.ReadInt32());
@@ -128,78 +125,78 @@ public class pole_utvarov
                     {
                         while (true)
                         {
-                            Hrubka = br.ReadInt32();
+                            X = br.ReadInt32();
                             // -999999 is the end-of-points marker, so it can never be used as an X
                             // coordinate.
-                            if (Hrubka == -999999)
+                            if (X == -999999)
                             {
                                 break;
                             }
                             else
                             {
-                                b = br.ReadInt32();
-                                Zoznam.Pridaj_bod(Hrubka, b);
+                                Y = br.ReadInt32();
+                                Zoznam.Pridaj_bod(X, Y);
                                 this.pocet_operacii = this.pocet_operacii + 1;
                             }
                         }
-                        this.pridaj_utvar(Typ, First, Farba, Zoznam);
+                        this.pridaj_utvar(Typ, Hrubka, Farba, Zoznam);
                         break;
                     }
                 case 2:
                     {
                         while (true)
                         {
-                            Hrubka = br.ReadInt32();
-                            if (Hrubka == -999999)
+                            X = br.ReadInt32();
+                            if (X == -999999)
                             {
                                 break;
                             }
                             else
                             {
-                                b = br.ReadInt32();
-                                Zoznam.Pridaj_bod(Hrubka, b);
+                                Y = br.ReadInt32();
+                                Zoznam.Pridaj_bod(X, Y);
                                 this.pocet_operacii = this.pocet_operacii + 1;
                             }
                         }
-                        this.pridaj_utvar(Typ, First, Farba, Zoznam);
+                        this.pridaj_utvar(Typ, Hrubka, Farba, Zoznam);
                         break;
                     }
                 case 5:
                     {
                         while (true)
                         {
-                            Hrubka = br.ReadInt32();
-                            if (Hrubka == -999999)
+                            X = br.ReadInt32();
+                            if (X == -999999)
                             {
                                 break;
                             }
                             else
                             {
-                                b = br.ReadInt32();
-                                Zoznam.Pridaj_bod(Hrubka, b);
+                                Y = br.ReadInt32();
+                                Zoznam.Pridaj_bod(X, Y);
                                 this.pocet_operacii = this.pocet_operacii + 1;
                             }
                         }
-                        this.pridaj_utvar(Typ, First, Farba, Zoznam);
+                        this.pridaj_utvar(Typ, Hrubka, Farba, Zoznam);
                         break;
                     }
                 case 8:
                     {
                         while (true)
                         {
-                            Hrubka = br.ReadInt32();
-                            if (Hrubka == -999999)
+                            X = br.ReadInt32();
+                            if (X == -999999)
                             {
                                 break;
                             }
                             else
                             {
-                                b = br.ReadInt32();
-                                Zoznam.Pridaj_bod(Hrubka, b);
+                                Y = br.ReadInt32();
+                                Zoznam.Pridaj_bod(X, Y);
                                 this.pocet_operacii = this.pocet_operacii + 1;
                             }
                         }
-                        this.pridaj_utvar(Typ, First, Farba, Zoznam);
+                        this.pridaj_utvar(Typ, Hrubka, Farba, Zoznam);
                         break;
                     }
                 // Fixed-corner shapes can hold at most four points. A fifth pair written to Pole
@@ -217,34 +214,33 @@ public class pole_utvarov
                         while (true)
                         {
 
-                            Hrubka = br.ReadInt32();
-                            if (Hrubka == -999999)
+                            X = br.ReadInt32();
+                            if (X == -999999)
                             {
 
                                 break;
                             }
                             else
                             {
-                                b = br.ReadInt32();
-                                PointF c = new PointF((float)Hrubka, (float)b);
-                                Pole[a] = c;
+                                Y = br.ReadInt32();
+                                Pole[a] = new PointF(X, Y);
 
                                 a = a + 1;
                             }
                         }
                         if (Typ == 3)
                         {
-                            this.pridaj_utvar(Typ, First, Farba, Farba_pozadia, Pole);
+                            this.pridaj_utvar(Typ, Hrubka, Farba, Farba_pozadia, Pole);
                         }
                         else if (Typ == 7)
                         {
                             // For type 7, the second stored point becomes the a and b parameters,
                             // and the angle starts at 0.
-                            this.pridaj_utvar(Typ, First, Farba, Pole, Pole[1].X, Pole[1].Y, 0);
+                            this.pridaj_utvar(Typ, Hrubka, Farba, Pole, Pole[1].X, Pole[1].Y, 0);
                         }
                         else
                         {
-                            this.pridaj_utvar(Typ, First, Farba, Pole);
+                            this.pridaj_utvar(Typ, Hrubka, Farba, Pole);
                         }
                         break;
                     }
@@ -463,13 +459,13 @@ public class pole_utvarov
         utvar akt;
         int i, typ, j, hrubka;
         pole_utvarov upravene;
-        PointF[] Pole, koeficienty_rotacie;
+        PointF[] Pole, upravene_pole;
         Color farba, farba_pozadia;
         Pole_bodov zoznam;
         Bodik bod;
         PointF odchylka;
         float xx, xy, yx, yy;
-        PointF vTL, vTA, vPA, vPL;
+        PointF suradnice;
         // odchylka.X and odchylka.Y hold the cosine and sine of the angle converted to
         // radians. For example, 90 degrees becomes π/2 radians.
         odchylka = new PointF((float)Math.Cos(uhol * (Math.PI / 180)), (float)Math.Sin(uhol * (Math.PI / 180)));
@@ -477,8 +473,8 @@ public class pole_utvarov
         farba_pozadia = Color.FromArgb(255, 255, 255);
         Pole = null;
         Pole = new PointF[4];
-        koeficienty_rotacie = null;
-        koeficienty_rotacie = new PointF[4];
+        upravene_pole = null;
+        upravene_pole = new PointF[4];
         upravene = null;
         akt = null;
         zoznam = null;
@@ -518,10 +514,7 @@ public class pole_utvarov
                         bod = akt.daj_zoznam().Prvy();
                         while (bod != null)
                         {
-                            vTL = bod.Vrat_bod();
-                            vTA = bod.Vrat_bod();
-                            vPA = bod.Vrat_bod();
-                            vPL = bod.Vrat_bod();
+                            suradnice = bod.Vrat_bod();
                             xx = odchylka.X;
                             yx = odchylka.Y;
                             xy = (-1) * odchylka.Y;
@@ -529,7 +522,7 @@ public class pole_utvarov
                             // The (int) casts truncate toward zero. For example, 34.9 becomes 34
                             // and −34.9 becomes −34, so repeated rotations can drift by up to one
                             // unit per step.
-                            zoznam.Pridaj_bod((int)(xx * vPA.X + xy * vPL.Y), (int)(yx * vTL.X + yy * vTA.Y));
+                            zoznam.Pridaj_bod((int)(xx * suradnice.X + xy * suradnice.Y), (int)(yx * suradnice.X + yy * suradnice.Y));
                             bod = bod.Dalsi();
                         }
                         upravene.pridaj_utvar(typ, hrubka, farba, zoznam);
@@ -541,15 +534,12 @@ public class pole_utvarov
                         bod = akt.daj_zoznam().Prvy();
                         while (bod != null)
                         {
-                            vTL = bod.Vrat_bod();
-                            vTA = bod.Vrat_bod();
-                            vPA = bod.Vrat_bod();
-                            vPL = bod.Vrat_bod();
+                            suradnice = bod.Vrat_bod();
                             xx = odchylka.X;
                             yx = odchylka.Y;
                             xy = (-1) * odchylka.Y;
                             yy = odchylka.X;
-                            zoznam.Pridaj_bod((int)(xx * vPA.X + xy * vPL.Y), (int)(yx * vTL.X + yy * vTA.Y));
+                            zoznam.Pridaj_bod((int)(xx * suradnice.X + xy * suradnice.Y), (int)(yx * suradnice.X + yy * suradnice.Y));
                             bod = bod.Dalsi();
                         }
                         upravene.pridaj_utvar(typ, hrubka, farba, zoznam);
@@ -561,15 +551,12 @@ public class pole_utvarov
                         bod = akt.daj_zoznam().Prvy();
                         while (bod != null)
                         {
-                            vTL = bod.Vrat_bod();
-                            vTA = bod.Vrat_bod();
-                            vPA = bod.Vrat_bod();
-                            vPL = bod.Vrat_bod();
+                            suradnice = bod.Vrat_bod();
                             xx = odchylka.X;
                             yx = odchylka.Y;
                             xy = (-1) * odchylka.Y;
                             yy = odchylka.X;
-                            zoznam.Pridaj_bod((int)(xx * vPA.X + xy * vPL.Y), (int)(yx * vTL.X + yy * vTA.Y));
+                            zoznam.Pridaj_bod((int)(xx * suradnice.X + xy * suradnice.Y), (int)(yx * suradnice.X + yy * suradnice.Y));
                             bod = bod.Dalsi();
                         }
                         upravene.pridaj_utvar(typ, hrubka, farba, zoznam);
@@ -581,15 +568,12 @@ public class pole_utvarov
                         bod = akt.daj_zoznam().Prvy();
                         while (bod != null)
                         {
-                            vTL = bod.Vrat_bod();
-                            vTA = bod.Vrat_bod();
-                            vPA = bod.Vrat_bod();
-                            vPL = bod.Vrat_bod();
+                            suradnice = bod.Vrat_bod();
                             xx = odchylka.X;
                             yx = odchylka.Y;
                             xy = (-1) * odchylka.Y;
                             yy = odchylka.X;
-                            zoznam.Pridaj_bod((int)(xx * vPA.X + xy * vPL.Y), (int)(yx * vTL.X + yy * vTA.Y));
+                            zoznam.Pridaj_bod((int)(xx * suradnice.X + xy * suradnice.Y), (int)(yx * suradnice.X + yy * suradnice.Y));
                             bod = bod.Dalsi();
                         }
                         upravene.pridaj_utvar(typ, hrubka, farba, zoznam);
@@ -599,7 +583,7 @@ public class pole_utvarov
                     {
                         // A new array for each shape, so the rotated shapes never share corners
                         // with each other.
-                        koeficienty_rotacie = new PointF[4];
+                        upravene_pole = new PointF[4];
                         //nacitaj body utvaru
                         for (j = 0; j < 4; j++)
                         {
@@ -607,25 +591,25 @@ public class pole_utvarov
                             yx = odchylka.Y;
                             xy = (-1) * odchylka.Y;
                             yy = odchylka.X;
-                            koeficienty_rotacie[j].X = xx * akt.daj_pole()[j].X + xy * akt.daj_pole()[j].Y;
-                            koeficienty_rotacie[j].Y = yx * akt.daj_pole()[j].X + yy * akt.daj_pole()[j].Y;
+                            upravene_pole[j].X = xx * akt.daj_pole()[j].X + xy * akt.daj_pole()[j].Y;
+                            upravene_pole[j].Y = yx * akt.daj_pole()[j].X + yy * akt.daj_pole()[j].Y;
 
                         }
                         if (typ == 3)
                         {
-                            upravene.pridaj_utvar(typ, hrubka, farba, farba_pozadia, koeficienty_rotacie);
+                            upravene.pridaj_utvar(typ, hrubka, farba, farba_pozadia, upravene_pole);
                         }
                         else if (typ == 7)
                         {
                             // Type 7 keeps a and b and adds uhol to its stored angle. Its corner
                             // points are rotated above.
-                            upravene.pridaj_utvar(typ, hrubka, farba, koeficienty_rotacie, akt.daj_a(), akt.daj_b(), akt.daj_alfa() + uhol);
+                            upravene.pridaj_utvar(typ, hrubka, farba, upravene_pole, akt.daj_a(), akt.daj_b(), akt.daj_alfa() + uhol);
 
                         }
 
                         else
                         {
-                            upravene.pridaj_utvar(typ, hrubka, farba, koeficienty_rotacie);
+                            upravene.pridaj_utvar(typ, hrubka, farba, upravene_pole);
                         }
                         break;
                     }
@@ -645,18 +629,18 @@ public class pole_utvarov
         utvar akt;
         int typ, i, j, hrubka;
         pole_utvarov upravene;
-        PointF[] Pole, koeficienty_rotacie;
+        PointF[] Pole, upravene_pole;
         Color farba, farba_pozadia;
         Pole_bodov zoznam;
         Bodik bod;
         float xx, yy;
-        PointF vTL, vPA;
+        PointF suradnice;
         farba = Color.FromArgb(255, 255, 255);
         farba_pozadia = Color.FromArgb(255, 255, 255);
         Pole = null;
         Pole = new PointF[4];
-        koeficienty_rotacie = null;
-        koeficienty_rotacie = new PointF[4];
+        upravene_pole = null;
+        upravene_pole = new PointF[4];
         upravene = null;
         akt = null;
         zoznam = null;
@@ -691,13 +675,12 @@ public class pole_utvarov
                         bod = akt.daj_zoznam().Prvy();
                         while (bod != null)
                         {
-                            vTL = bod.Vrat_bod();
-                            vPA = bod.Vrat_bod();
+                            suradnice = bod.Vrat_bod();
                             xx = koeficient;
                             yy = koeficient;
                             // Scaled list points are truncated to int. With koeficient 2.5, a
                             // coordinate of 3 becomes 7.5 and is stored as 7.
-                            zoznam.Pridaj_bod((int)(xx * vPA.X), (int)(yy * vTL.Y));
+                            zoznam.Pridaj_bod((int)(xx * suradnice.X), (int)(yy * suradnice.Y));
                             bod = bod.Dalsi();
                         }
                         upravene.pridaj_utvar(typ, hrubka, farba, zoznam);
@@ -709,11 +692,10 @@ public class pole_utvarov
                         bod = akt.daj_zoznam().Prvy();
                         while (bod != null)
                         {
-                            vTL = bod.Vrat_bod();
-                            vPA = bod.Vrat_bod();
+                            suradnice = bod.Vrat_bod();
                             xx = koeficient;
                             yy = koeficient;
-                            zoznam.Pridaj_bod((int)(xx * vPA.X), (int)(yy * vTL.Y));
+                            zoznam.Pridaj_bod((int)(xx * suradnice.X), (int)(yy * suradnice.Y));
                             bod = bod.Dalsi();
                         }
                         upravene.pridaj_utvar(typ, hrubka, farba, zoznam);
@@ -725,11 +707,10 @@ public class pole_utvarov
                         bod = akt.daj_zoznam().Prvy();
                         while (bod != null)
                         {
-                            vTL = bod.Vrat_bod();
-                            vPA = bod.Vrat_bod();
+                            suradnice = bod.Vrat_bod();
                             xx = koeficient;
                             yy = koeficient;
-                            zoznam.Pridaj_bod((int)(xx * vPA.X), (int)(yy * vTL.Y));
+                            zoznam.Pridaj_bod((int)(xx * suradnice.X), (int)(yy * suradnice.Y));
                             bod = bod.Dalsi();
                         }
                         upravene.pridaj_utvar(typ, hrubka, farba, zoznam);
@@ -741,11 +722,10 @@ public class pole_utvarov
                         bod = akt.daj_zoznam().Prvy();
                         while (bod != null)
                         {
-                            vTL = bod.Vrat_bod();
-                            vPA = bod.Vrat_bod();
+                            suradnice = bod.Vrat_bod();
                             xx = koeficient;
                             yy = koeficient;
-                            zoznam.Pridaj_bod((int)(xx * vPA.X), (int)(yy * vTL.Y));
+                            zoznam.Pridaj_bod((int)(xx * suradnice.X), (int)(yy * suradnice.Y));
                             bod = bod.Dalsi();
                         }
                         upravene.pridaj_utvar(typ, hrubka, farba, zoznam);
@@ -753,30 +733,30 @@ public class pole_utvarov
                     }
                 default:
                     {
-                        koeficienty_rotacie = new PointF[4];
+                        upravene_pole = new PointF[4];
                         //nacitaj body utvaru
                         for (j = 0; j < 4; j++)
                         {
                             xx = koeficient;
                             yy = koeficient;
-                            koeficienty_rotacie[j].X = xx * akt.daj_pole()[j].X;
-                            koeficienty_rotacie[j].Y = yy * akt.daj_pole()[j].Y;
+                            upravene_pole[j].X = xx * akt.daj_pole()[j].X;
+                            upravene_pole[j].Y = yy * akt.daj_pole()[j].Y;
 
                         }
                         if (typ == 3)
                         {
-                            upravene.pridaj_utvar(typ, hrubka, farba, farba_pozadia, koeficienty_rotacie);
+                            upravene.pridaj_utvar(typ, hrubka, farba, farba_pozadia, upravene_pole);
                         }
                         else if (typ == 7)
                         {
                             // Type 7 also scales a and b by the same factor and keeps its angle.
-                            upravene.pridaj_utvar(typ, hrubka, farba, koeficienty_rotacie, (koeficient * akt.daj_a()), (koeficient * akt.daj_b()), akt.daj_alfa());
+                            upravene.pridaj_utvar(typ, hrubka, farba, upravene_pole, (koeficient * akt.daj_a()), (koeficient * akt.daj_b()), akt.daj_alfa());
 
                         }
 
                         else
                         {
-                            upravene.pridaj_utvar(typ, hrubka, farba, koeficienty_rotacie);
+                            upravene.pridaj_utvar(typ, hrubka, farba, upravene_pole);
                         }
                         break;
                     }
@@ -797,7 +777,7 @@ public class pole_utvarov
         utvar akt;
         int typ, i, j, hrubka;
         pole_utvarov upravene;
-        PointF[] Pole, koeficienty_rotacie;
+        PointF[] Pole, upravene_pole;
         Color farba, farba_pozadia;
         Pole_bodov zoznam;
         Bodik bod;
@@ -805,15 +785,15 @@ public class pole_utvarov
         farba_pozadia = Color.FromArgb(255, 255, 255);
         Pole = null;
         Pole = new PointF[4];
-        koeficienty_rotacie = null;
-        koeficienty_rotacie = new PointF[4];
+        upravene_pole = null;
+        upravene_pole = new PointF[4];
         upravene = null;
         akt = null;
         zoznam = null;
         bod = null;
         upravene = new pole_utvarov();
         akt = povodne.Prvy();
-        PointF vTL, vTA, vPA, vPL, vB11, vB12;
+        PointF suradnice;
         PointF bod1, bod2;
         bod1 = new PointF();
         bod2 = new PointF();
@@ -855,13 +835,8 @@ public class pole_utvarov
                         bod = akt.daj_zoznam().Prvy();
                         while (bod != null)
                         {
-                            vTL = bod.Vrat_bod();
-                            vTA = bod.Vrat_bod();
-                            vPA = bod.Vrat_bod();
-                            vPL = bod.Vrat_bod();
-                            vB11 = bod.Vrat_bod();
-                            vB12 = bod.Vrat_bod();
-                            zoznam.Pridaj_bod((int)(vPL.X - (2 * b * (b * vB11.X + a * vB12.Y + c)) / (b * b + a * a)), (int)(vTL.Y - (2 * a * (b * vTA.X + a * vPA.Y + c)) / (b * b + a * a)));
+                            suradnice = bod.Vrat_bod();
+                            zoznam.Pridaj_bod((int)(suradnice.X - (2 * b * (b * suradnice.X + a * suradnice.Y + c)) / (b * b + a * a)), (int)(suradnice.Y - (2 * a * (b * suradnice.X + a * suradnice.Y + c)) / (b * b + a * a)));
                             bod = bod.Dalsi();
                         }
                         upravene.pridaj_utvar(typ, hrubka, farba, zoznam);
@@ -873,13 +848,8 @@ public class pole_utvarov
                         bod = akt.daj_zoznam().Prvy();
                         while (bod != null)
                         {
-                            vTL = bod.Vrat_bod();
-                            vTA = bod.Vrat_bod();
-                            vPA = bod.Vrat_bod();
-                            vPL = bod.Vrat_bod();
-                            vB11 = bod.Vrat_bod();
-                            vB12 = bod.Vrat_bod();
-                            zoznam.Pridaj_bod((int)(vPL.X - (2 * b * (b * vB11.X + a * vB12.Y + c)) / (b * b + a * a)), (int)(vTL.Y - (2 * a * (b * vTA.X + a * vPA.Y + c)) / (b * b + a * a)));
+                            suradnice = bod.Vrat_bod();
+                            zoznam.Pridaj_bod((int)(suradnice.X - (2 * b * (b * suradnice.X + a * suradnice.Y + c)) / (b * b + a * a)), (int)(suradnice.Y - (2 * a * (b * suradnice.X + a * suradnice.Y + c)) / (b * b + a * a)));
                             bod = bod.Dalsi();
                         }
                         upravene.pridaj_utvar(typ, hrubka, farba, zoznam);
@@ -891,13 +861,8 @@ public class pole_utvarov
                         bod = akt.daj_zoznam().Prvy();
                         while (bod != null)
                         {
-                            vTL = bod.Vrat_bod();
-                            vTA = bod.Vrat_bod();
-                            vPA = bod.Vrat_bod();
-                            vPL = bod.Vrat_bod();
-                            vB11 = bod.Vrat_bod();
-                            vB12 = bod.Vrat_bod();
-                            zoznam.Pridaj_bod((int)(vPL.X - (2 * b * (b * vB11.X + a * vB12.Y + c)) / (b * b + a * a)), (int)(vTL.Y - (2 * a * (b * vTA.X + a * vPA.Y + c)) / (b * b + a * a)));
+                            suradnice = bod.Vrat_bod();
+                            zoznam.Pridaj_bod((int)(suradnice.X - (2 * b * (b * suradnice.X + a * suradnice.Y + c)) / (b * b + a * a)), (int)(suradnice.Y - (2 * a * (b * suradnice.X + a * suradnice.Y + c)) / (b * b + a * a)));
                             bod = bod.Dalsi();
                         }
                         upravene.pridaj_utvar(typ, hrubka, farba, zoznam);
@@ -909,13 +874,8 @@ public class pole_utvarov
                         bod = akt.daj_zoznam().Prvy();
                         while (bod != null)
                         {
-                            vTL = bod.Vrat_bod();
-                            vTA = bod.Vrat_bod();
-                            vPA = bod.Vrat_bod();
-                            vPL = bod.Vrat_bod();
-                            vB11 = bod.Vrat_bod();
-                            vB12 = bod.Vrat_bod();
-                            zoznam.Pridaj_bod((int)(vPL.X - (2 * b * (b * vB11.X + a * vB12.Y + c)) / (b * b + a * a)), (int)(vTL.Y - (2 * a * (b * vTA.X + a * vPA.Y + c)) / (b * b + a * a)));
+                            suradnice = bod.Vrat_bod();
+                            zoznam.Pridaj_bod((int)(suradnice.X - (2 * b * (b * suradnice.X + a * suradnice.Y + c)) / (b * b + a * a)), (int)(suradnice.Y - (2 * a * (b * suradnice.X + a * suradnice.Y + c)) / (b * b + a * a)));
                             bod = bod.Dalsi();
                         }
                         upravene.pridaj_utvar(typ, hrubka, farba, zoznam);
@@ -923,31 +883,31 @@ public class pole_utvarov
                     }
                 default:
                     {
-                        koeficienty_rotacie = new PointF[4];
+                        upravene_pole = new PointF[4];
                         //nacitaj body utvaru
                         for (j = 0; j < 4; j++)
                         {
                             // Corners 0 and 1 lie on the mirror line, so they map to themselves.
                             // Only points off the line move.
-                            koeficienty_rotacie[j].X = akt.daj_pole()[j].X - (2 * b * (b * akt.daj_pole()[j].X + a * akt.daj_pole()[j].Y + c)) / (b * b + a * a);
-                            koeficienty_rotacie[j].Y = akt.daj_pole()[j].Y - (2 * a * (b * akt.daj_pole()[j].X + a * akt.daj_pole()[j].Y + c)) / (b * b + a * a);
+                            upravene_pole[j].X = akt.daj_pole()[j].X - (2 * b * (b * akt.daj_pole()[j].X + a * akt.daj_pole()[j].Y + c)) / (b * b + a * a);
+                            upravene_pole[j].Y = akt.daj_pole()[j].Y - (2 * a * (b * akt.daj_pole()[j].X + a * akt.daj_pole()[j].Y + c)) / (b * b + a * a);
 
                         }
                         if (typ == 3)
                         {
-                            upravene.pridaj_utvar(typ, hrubka, farba, farba_pozadia, koeficienty_rotacie);
+                            upravene.pridaj_utvar(typ, hrubka, farba, farba_pozadia, upravene_pole);
                         }
                         else if (typ == 7)
                         {
                             // Type 7 keeps a, b and its angle unchanged when mirrored. Only its
                             // corner points are reflected.
-                            upravene.pridaj_utvar(typ, hrubka, farba, koeficienty_rotacie, akt.daj_a(), akt.daj_b(), akt.daj_alfa());
+                            upravene.pridaj_utvar(typ, hrubka, farba, upravene_pole, akt.daj_a(), akt.daj_b(), akt.daj_alfa());
 
                         }
 
                         else
                         {
-                            upravene.pridaj_utvar(typ, hrubka, farba, koeficienty_rotacie);
+                            upravene.pridaj_utvar(typ, hrubka, farba, upravene_pole);
                         }
                         break;
                     }
@@ -968,7 +928,7 @@ public class pole_utvarov
         utvar akt;
         int typ, i, j, hrubka;
         pole_utvarov upravene;
-        PointF[] Pole, koeficienty_rotacie;
+        PointF[] Pole, upravene_pole;
         Color farba, farba_pozadia;
         Pole_bodov zoznam;
         Bodik bod;
@@ -976,15 +936,15 @@ public class pole_utvarov
         farba_pozadia = Color.FromArgb(255, 255, 255);
         Pole = null;
         Pole = new PointF[4];
-        koeficienty_rotacie = null;
-        koeficienty_rotacie = new PointF[4];
+        upravene_pole = null;
+        upravene_pole = new PointF[4];
         upravene = null;
         akt = null;
         zoznam = null;
         bod = null;
         upravene = new pole_utvarov();
         akt = povodne.Prvy();
-        PointF vTL, vTA, vPA, vPL, vB11, vB12;
+        PointF suradnice;
         PointF bod1, bod2;
         bod1 = new PointF();
         bod2 = new PointF();
@@ -1023,13 +983,8 @@ public class pole_utvarov
                         bod = akt.daj_zoznam().Prvy();
                         while (bod != null)
                         {
-                            vTL = bod.Vrat_bod();
-                            vTA = bod.Vrat_bod();
-                            vPA = bod.Vrat_bod();
-                            vPL = bod.Vrat_bod();
-                            vB11 = bod.Vrat_bod();
-                            vB12 = bod.Vrat_bod();
-                            zoznam.Pridaj_bod((int)(vPL.X - (2 * b * (b * vB11.X + a * vB12.Y + c)) / (b * b + a * a)), (int)(vTL.Y - (2 * a * (b * vTA.X + a * vPA.Y + c)) / (b * b + a * a)));
+                            suradnice = bod.Vrat_bod();
+                            zoznam.Pridaj_bod((int)(suradnice.X - (2 * b * (b * suradnice.X + a * suradnice.Y + c)) / (b * b + a * a)), (int)(suradnice.Y - (2 * a * (b * suradnice.X + a * suradnice.Y + c)) / (b * b + a * a)));
                             bod = bod.Dalsi();
                         }
                         upravene.pridaj_utvar(typ, hrubka, farba, zoznam);
@@ -1041,13 +996,8 @@ public class pole_utvarov
                         bod = akt.daj_zoznam().Prvy();
                         while (bod != null)
                         {
-                            vTL = bod.Vrat_bod();
-                            vTA = bod.Vrat_bod();
-                            vPA = bod.Vrat_bod();
-                            vPL = bod.Vrat_bod();
-                            vB11 = bod.Vrat_bod();
-                            vB12 = bod.Vrat_bod();
-                            zoznam.Pridaj_bod((int)(vPL.X - (2 * b * (b * vB11.X + a * vB12.Y + c)) / (b * b + a * a)), (int)(vTL.Y - (2 * a * (b * vTA.X + a * vPA.Y + c)) / (b * b + a * a)));
+                            suradnice = bod.Vrat_bod();
+                            zoznam.Pridaj_bod((int)(suradnice.X - (2 * b * (b * suradnice.X + a * suradnice.Y + c)) / (b * b + a * a)), (int)(suradnice.Y - (2 * a * (b * suradnice.X + a * suradnice.Y + c)) / (b * b + a * a)));
                             bod = bod.Dalsi();
                         }
                         upravene.pridaj_utvar(typ, hrubka, farba, zoznam);
@@ -1059,13 +1009,8 @@ public class pole_utvarov
                         bod = akt.daj_zoznam().Prvy();
                         while (bod != null)
                         {
-                            vTL = bod.Vrat_bod();
-                            vTA = bod.Vrat_bod();
-                            vPA = bod.Vrat_bod();
-                            vPL = bod.Vrat_bod();
-                            vB11 = bod.Vrat_bod();
-                            vB12 = bod.Vrat_bod();
-                            zoznam.Pridaj_bod((int)(vPL.X - (2 * b * (b * vB11.X + a * vB12.Y + c)) / (b * b + a * a)), (int)(vTL.Y - (2 * a * (b * vTA.X + a * vPA.Y + c)) / (b * b + a * a)));
+                            suradnice = bod.Vrat_bod();
+                            zoznam.Pridaj_bod((int)(suradnice.X - (2 * b * (b * suradnice.X + a * suradnice.Y + c)) / (b * b + a * a)), (int)(suradnice.Y - (2 * a * (b * suradnice.X + a * suradnice.Y + c)) / (b * b + a * a)));
                             bod = bod.Dalsi();
                         }
                         upravene.pridaj_utvar(typ, hrubka, farba, zoznam);
@@ -1077,13 +1022,8 @@ public class pole_utvarov
                         bod = akt.daj_zoznam().Prvy();
                         while (bod != null)
                         {
-                            vTL = bod.Vrat_bod();
-                            vTA = bod.Vrat_bod();
-                            vPA = bod.Vrat_bod();
-                            vPL = bod.Vrat_bod();
-                            vB11 = bod.Vrat_bod();
-                            vB12 = bod.Vrat_bod();
-                            zoznam.Pridaj_bod((int)(vPL.X - (2 * b * (b * vB11.X + a * vB12.Y + c)) / (b * b + a * a)), (int)(vTL.Y - (2 * a * (b * vTA.X + a * vPA.Y + c)) / (b * b + a * a)));
+                            suradnice = bod.Vrat_bod();
+                            zoznam.Pridaj_bod((int)(suradnice.X - (2 * b * (b * suradnice.X + a * suradnice.Y + c)) / (b * b + a * a)), (int)(suradnice.Y - (2 * a * (b * suradnice.X + a * suradnice.Y + c)) / (b * b + a * a)));
                             bod = bod.Dalsi();
                         }
                         upravene.pridaj_utvar(typ, hrubka, farba, zoznam);
@@ -1091,27 +1031,27 @@ public class pole_utvarov
                     }
                 default:
                     {
-                        koeficienty_rotacie = new PointF[4];
+                        upravene_pole = new PointF[4];
                         //nacitaj body utvaru
                         for (j = 0; j < 4; j++)
                         {
-                            koeficienty_rotacie[j].X = akt.daj_pole()[j].X - (2 * b * (b * akt.daj_pole()[j].X + a * akt.daj_pole()[j].Y + c)) / (b * b + a * a);
-                            koeficienty_rotacie[j].Y = akt.daj_pole()[j].Y - (2 * a * (b * akt.daj_pole()[j].X + a * akt.daj_pole()[j].Y + c)) / (b * b + a * a);
+                            upravene_pole[j].X = akt.daj_pole()[j].X - (2 * b * (b * akt.daj_pole()[j].X + a * akt.daj_pole()[j].Y + c)) / (b * b + a * a);
+                            upravene_pole[j].Y = akt.daj_pole()[j].Y - (2 * a * (b * akt.daj_pole()[j].X + a * akt.daj_pole()[j].Y + c)) / (b * b + a * a);
 
                         }
                         if (typ == 3)
                         {
-                            upravene.pridaj_utvar(typ, hrubka, farba, farba_pozadia, koeficienty_rotacie);
+                            upravene.pridaj_utvar(typ, hrubka, farba, farba_pozadia, upravene_pole);
                         }
                         else if (typ == 7)
                         {
-                            upravene.pridaj_utvar(typ, hrubka, farba, koeficienty_rotacie, akt.daj_a(), akt.daj_b(), akt.daj_alfa());
+                            upravene.pridaj_utvar(typ, hrubka, farba, upravene_pole, akt.daj_a(), akt.daj_b(), akt.daj_alfa());
 
                         }
 
                         else
                         {
-                            upravene.pridaj_utvar(typ, hrubka, farba, koeficienty_rotacie);
+                            upravene.pridaj_utvar(typ, hrubka, farba, upravene_pole);
                         }
                         break;
                     }
