@@ -167,7 +167,7 @@ savebmp(bmp);
 
 public void drawline(SolidBrush b, PointF bod1, PointF bod2, int hrubka)
 {
-int i, k, a, c, dx, dy, jump, endy, change_diff, change_equal, endx;
+int i, k, a, dx, dy, jump, endy, change_diff, change_equal, endx;
 Color farba = b.Color;
 fillsquare((int)bod1.X, (int)bod1.Y, farba, hrubka);
 
@@ -401,7 +401,7 @@ public void drawline(Bitmap bmp,SolidBrush b, PointF bod1, PointF bod2, int hrub
 
 {
     bool kontrola = true;
-    int i, k, a, c, dx, dy, jump, endy, change_diff, change_equal, endx;
+    int i, k, a, dx, dy, jump, endy, change_diff, change_equal, endx;
 
     loadbmp(bmp);
 

@@ -311,10 +311,9 @@ public class main_graphics
 		while (pom != null)
 				{
 				PointF t = pom.Vrat_bod();
-				PointF tooo = pom.Vrat_bod();
 				// Shifted coordinates are truncated to whole pixels, so (2.7, 3.2) with offset (1,
 				// 1) becomes (3, 4).
-				pom.Nastav((int)(tooo.X + (float)X), (int)(t.Y + (float)Y));
+				pom.Nastav((int)(t.X + (float)X), (int)(t.Y + (float)Y));
 				
 				pom = pom.Dalsi();
 				}

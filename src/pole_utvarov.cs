@@ -773,18 +773,16 @@ public class pole_utvarov
     /// </summary>
     public pole_utvarov preklop_vertical(pole_utvarov povodne)
     {
-        float xx, yy, a, b, c;
+        float a, b, c;
         utvar akt;
-        int typ, i, j, hrubka;
+        int typ, j, hrubka;
         pole_utvarov upravene;
-        PointF[] Pole, upravene_pole;
+        PointF[] upravene_pole;
         Color farba, farba_pozadia;
         Pole_bodov zoznam;
         Bodik bod;
         farba = Color.FromArgb(255, 255, 255);
         farba_pozadia = Color.FromArgb(255, 255, 255);
-        Pole = null;
-        Pole = new PointF[4];
         upravene_pole = null;
         upravene_pole = new PointF[4];
         upravene = null;
@@ -795,8 +793,6 @@ public class pole_utvarov
         akt = povodne.Prvy();
         PointF suradnice;
         PointF bod1, bod2;
-        bod1 = new PointF();
-        bod2 = new PointF();
         // With the default corners, b = 0 − 350 = −350, a = 0 and c = 0, which gives the line x =
         // 0. The corner (350,350) then maps to (−350,350).
         b = hranice[0].Y - hranice[1].Y;
@@ -924,18 +920,16 @@ public class pole_utvarov
     /// </summary>
     public pole_utvarov preklop_horizontal(pole_utvarov povodne)
     {
-        float xx, yy, a, b, c;
+        float a, b, c;
         utvar akt;
-        int typ, i, j, hrubka;
+        int typ, j, hrubka;
         pole_utvarov upravene;
-        PointF[] Pole, upravene_pole;
+        PointF[] upravene_pole;
         Color farba, farba_pozadia;
         Pole_bodov zoznam;
         Bodik bod;
         farba = Color.FromArgb(255, 255, 255);
         farba_pozadia = Color.FromArgb(255, 255, 255);
-        Pole = null;
-        Pole = new PointF[4];
         upravene_pole = null;
         upravene_pole = new PointF[4];
         upravene = null;
@@ -946,8 +940,6 @@ public class pole_utvarov
         akt = povodne.Prvy();
         PointF suradnice;
         PointF bod1, bod2;
-        bod1 = new PointF();
-        bod2 = new PointF();
         // With the default corners, b = 350 − 350 = 0, a = 350 and c = −122500, which gives the
         // line y = 350. The corner (350,0) then maps to (350,700).
         b = hranice[1].Y - hranice[2].Y;
