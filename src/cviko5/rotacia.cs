@@ -137,8 +137,7 @@ namespace cviko5
 
 			// On a failed parse the dialog stays open and both uhol and ide keep their values, so
 			// the user can correct the text.
-			if (!(float.TryParse(textBox1.Text, NumberStyles.Float, CultureInfo.CurrentCulture, out pom)))
-				;else 
+			if (float.TryParse(textBox1.Text, NumberStyles.Float, CultureInfo.CurrentCulture, out pom))
 				{
 				uhol = pom;
 				ide = 1;

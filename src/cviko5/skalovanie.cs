@@ -119,8 +119,7 @@ namespace cviko5
 			// TryParse uses the current culture, as the default text 1.2 does, and takes no group
 			// separators, so "1,2" never reads as 12. A failed parse leaves the dialog open with
 			// koef unchanged.
-			if (!(float.TryParse(textBox1.Text, NumberStyles.Float, CultureInfo.CurrentCulture, out pom)))
-				;else 
+			if (float.TryParse(textBox1.Text, NumberStyles.Float, CultureInfo.CurrentCulture, out pom))
 				{
 				koef = pom;
 				ide = 1;
