@@ -7,7 +7,6 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using System.ComponentModel;
-using System.Runtime.InteropServices;
 
 namespace cviko5
 {
@@ -38,11 +37,7 @@ namespace cviko5
         {
             if (components != null)
             {
-                IDisposable obj = components;
-                if (obj != null)
-                {
-                    obj.Dispose();
-                }
+                components.Dispose();
             }
         }
 
@@ -53,7 +48,7 @@ namespace cviko5
             AutoScaleDimensions = new SizeF(6f, 13f);
             base.AutoScaleMode = AutoScaleMode.Font;
             BackgroundImage = (Image)manager.GetObject("$this.BackgroundImage");
-            ClientSize = new Size(0x14e, 0x138);
+            ClientSize = new Size(334, 312);
             Icon = (Icon)manager.GetObject("$this.Icon");
             base.MaximumSize = new Size(350, 350);
             base.MinimumSize = new Size(350, 350);
@@ -63,8 +58,7 @@ namespace cviko5
             base.ResumeLayout(false);
         }
 
-        [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
-        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+        protected override void Dispose(bool disposing)
         {
             // The component container is released only on explicit disposal. The finally block
             // still disposes the base form if releasing the container throws.
