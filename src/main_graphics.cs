@@ -35,7 +35,7 @@ public class main_graphics
 		PointF[] hranice;
 		
 		Bodik xx = null;
-		SolidBrush cetka = new SolidBrush(Color.Black);
+		SolidBrush stetec = new SolidBrush(Color.Black);
 
 		Pole_bodov body;
 		// The bar's range is the operation count, while the cases below add steps per point or
@@ -55,7 +55,7 @@ public class main_graphics
 		    	case 1 :
 //------------------------------------------	
 				// vykreslenie pera
-					cetka.Color = pom.daj_farbu();
+					stetec.Color = pom.daj_farbu();
 					
 					body = new Pole_bodov();
 					body = pom.daj_zoznam().kopiruj_zoznam(pom.daj_zoznam());
@@ -82,7 +82,7 @@ public class main_graphics
 						prepocitaj_body(X,Y,hranice);
 						graf.nacitaj_hranice(hranice);
 						
-						graf.drawpen(bmp,cetka,pomocne[0],pomocne[1], pom.daj_hrubku());
+						graf.drawpen(bmp,stetec,pomocne[0],pomocne[1], pom.daj_hrubku());
 						
 						pomocne[0] = pomocne[1];
 						
@@ -94,7 +94,7 @@ public class main_graphics
 
 
 					// vykreslenie guma
-					cetka.Color = pom.daj_farbu();
+					stetec.Color = pom.daj_farbu();
 					
 					body = new Pole_bodov();
 					body = pom.daj_zoznam().kopiruj_zoznam(pom.daj_zoznam());
@@ -149,7 +149,7 @@ public class main_graphics
 			        case 4 :
 					// vykreslenie priamky	
 					
-					cetka.Color = pom.daj_farbu();
+					stetec.Color = pom.daj_farbu();
 
 					pomocne = pom.kopiruj_pole();
 					prepocitaj_body(X,Y,pomocne);
@@ -158,7 +158,7 @@ public class main_graphics
 					prepocitaj_body(X,Y,hranice);
 					graf.nacitaj_hranice(hranice);
 
-					graf.drawline(bmp,cetka,pomocne[0], pomocne[1], pom.daj_hrubku(),false);
+					graf.drawline(bmp,stetec,pomocne[0], pomocne[1], pom.daj_hrubku(),false);
 
 					p.Increment(1);							
 						
@@ -167,7 +167,7 @@ public class main_graphics
 						case 5 :
 					// vykreslenie krivky
 					
-						cetka.Color = pom.daj_farbu();
+						stetec.Color = pom.daj_farbu();
 						body = new Pole_bodov();
 						body = pom.daj_zoznam().kopiruj_zoznam(pom.daj_zoznam());
 						
@@ -177,7 +177,7 @@ public class main_graphics
 					prepocitaj_body(X,Y,hranice);
 					graf.nacitaj_hranice(hranice);
 
-					graf.drawcurve(bmp,cetka,body, pom.daj_hrubku(),false,p);
+					graf.drawcurve(bmp,stetec,body, pom.daj_hrubku(),false,p);
 
 							
 					break;
@@ -185,7 +185,7 @@ public class main_graphics
 					case 6 :
 					// vykreslenie obdlznika
 					
-					cetka.Color = pom.daj_farbu();
+					stetec.Color = pom.daj_farbu();
 					
 					pomocne = pom.kopiruj_pole();
 					prepocitaj_body(X,Y,pomocne);
@@ -194,7 +194,7 @@ public class main_graphics
 					prepocitaj_body(X,Y,hranice);
 					graf.nacitaj_hranice(hranice);
 
-					graf.drawrectangle(bmp,cetka,pomocne[0], pomocne[1], pomocne[2], pomocne[3], pom.daj_hrubku(),false);
+					graf.drawrectangle(bmp,stetec,pomocne[0], pomocne[1], pomocne[2], pomocne[3], pom.daj_hrubku(),false);
 
 					p.Increment(1);							
 						
@@ -204,7 +204,7 @@ public class main_graphics
 						case 7 :
 					// vykreslenie elipsy
 						
-						cetka.Color = pom.daj_farbu();
+						stetec.Color = pom.daj_farbu();
 						
 						pomocne = pom.kopiruj_pole();
 						float ang = pom.daj_alfa();
@@ -228,10 +228,10 @@ public class main_graphics
 							pomocne[1].X = pomocne[1].X + pp.X;
 							pomocne[1].Y = pomocne[1].Y + pp.Y;
 
-							graf.drawellipse(bmp, cetka, pomocne[0],pomocne[1], pom.daj_hrubku(),false);
+							graf.drawellipse(bmp, stetec, pomocne[0],pomocne[1], pom.daj_hrubku(),false);
 							}
 							else 
-							graf.drawellipse_S(bmp, cetka, pomocne[0], pp, ang, pom.daj_hrubku(),false);
+							graf.drawellipse_S(bmp, stetec, pomocne[0], pp, ang, pom.daj_hrubku(),false);
 
 					p.Increment(1);							
 						
@@ -240,7 +240,7 @@ public class main_graphics
 			        case 8 :
 					// vykreslenie mnohouholnika	
 					
-						cetka.Color = pom.daj_farbu();
+						stetec.Color = pom.daj_farbu();
 						body = new Pole_bodov();
 						body = pom.daj_zoznam().kopiruj_zoznam(pom.daj_zoznam());
 						
@@ -250,7 +250,7 @@ public class main_graphics
 					prepocitaj_body(X,Y,hranice);
 					graf.nacitaj_hranice(hranice);
 
-					graf.drawpolygon(bmp,cetka,body.Prvy(), pom.daj_hrubku(),false,p);
+					graf.drawpolygon(bmp,stetec,body.Prvy(), pom.daj_hrubku(),false,p);
 
 							
 						break;
@@ -258,7 +258,7 @@ public class main_graphics
 			        case 9 :
 					// vykreslenie kruznice			
 						
-						cetka.Color = pom.daj_farbu();
+						stetec.Color = pom.daj_farbu();
 						
 						pomocne = pom.kopiruj_pole();
 					
@@ -270,7 +270,7 @@ public class main_graphics
 
 					// The radius is the truncated distance from pomocne[0] to pomocne[1]; for
 					// example, (10,10) and (13,14) give 5.
-					graf.drawcircle(bmp,cetka,pomocne[0],(int)Math.Sqrt(((pomocne[1].X-pomocne[0].X)*(pomocne[1].X-pomocne[0].X) + (pomocne[1].Y-pomocne[0].Y)*(pomocne[1].Y-pomocne[0].Y))), pom.daj_hrubku(), false);
+					graf.drawcircle(bmp,stetec,pomocne[0],(int)Math.Sqrt(((pomocne[1].X-pomocne[0].X)*(pomocne[1].X-pomocne[0].X) + (pomocne[1].Y-pomocne[0].Y)*(pomocne[1].Y-pomocne[0].Y))), pom.daj_hrubku(), false);
 
 					p.Increment(1);							
 						
@@ -282,7 +282,7 @@ public class main_graphics
 				}
 		
 		p.Value = 0;
-		cetka.Dispose();
+		stetec.Dispose();
 		
 		return;
 	}			
