@@ -57,7 +57,6 @@ public class main_graphics
 				// vykreslenie pera
 					stetec.Color = pom.daj_farbu();
 					
-					body = new Pole_bodov();
 					body = pom.daj_zoznam().kopiruj_zoznam(pom.daj_zoznam());
 
 					prepocitaj_body(X, Y, body);
@@ -96,7 +95,6 @@ public class main_graphics
 					// vykreslenie guma
 					stetec.Color = pom.daj_farbu();
 					
-					body = new Pole_bodov();
 					body = pom.daj_zoznam().kopiruj_zoznam(pom.daj_zoznam());
 
 					prepocitaj_body(X, Y, body);
@@ -168,7 +166,6 @@ public class main_graphics
 					// vykreslenie krivky
 					
 						stetec.Color = pom.daj_farbu();
-						body = new Pole_bodov();
 						body = pom.daj_zoznam().kopiruj_zoznam(pom.daj_zoznam());
 						
 						prepocitaj_body(X, Y, body);
@@ -241,7 +238,6 @@ public class main_graphics
 					// vykreslenie mnohouholnika	
 					
 						stetec.Color = pom.daj_farbu();
-						body = new Pole_bodov();
 						body = pom.daj_zoznam().kopiruj_zoznam(pom.daj_zoznam());
 						
 						prepocitaj_body(X, Y, body);

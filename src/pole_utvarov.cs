@@ -386,30 +386,24 @@ public class pole_utvarov
             {
                 case 1:
                     {
-                        zoznam = new Pole_bodov();
-                        // The new Pole_bodov created on the line above is discarded and replaced
-                        // by the copy returned from kopiruj_zoznam.
                         zoznam = uk.daj_zoznam().kopiruj_zoznam(uk.daj_zoznam());
                         kopia.pridaj_utvar(typ, hrubka, farba, zoznam);
                         break;
                     }
                 case 2:
                     {
-                        zoznam = new Pole_bodov();
                         zoznam = uk.daj_zoznam().kopiruj_zoznam(uk.daj_zoznam());
                         kopia.pridaj_utvar(typ, hrubka, farba, zoznam);
                         break;
                     }
                 case 5:
                     {
-                        zoznam = new Pole_bodov();
                         zoznam = uk.daj_zoznam().kopiruj_zoznam(uk.daj_zoznam());
                         kopia.pridaj_utvar(typ, hrubka, farba, zoznam);
                         break;
                     }
                 case 8:
                     {
-                        zoznam = new Pole_bodov();
                         zoznam = uk.daj_zoznam().kopiruj_zoznam(uk.daj_zoznam());
                         kopia.pridaj_utvar(typ, hrubka, farba, zoznam);
                         break;
