@@ -48,7 +48,6 @@ pocitaj_plochu();
 /// </summary>
 public void drawcurve(Bitmap bmp, SolidBrush b, Pole_bodov body, int hrubka, bool kresli_body, ProgressBar p)
 {
-    bool kontrola = true;
 PointF[] Q = null;
 int i, k;
 PointF[] M = null;
@@ -85,7 +84,7 @@ for (i = 0; i < limit; i++)
     p.Increment(1);
 }
 
-if (kresli_body == kontrola)
+if (kresli_body)
 
 {
     for (i = 0; i < limit; i++)
@@ -400,12 +399,11 @@ if ((smernica < -1 && dx != 0))
 public void drawline(Bitmap bmp,SolidBrush b, PointF bod1, PointF bod2, int hrubka, bool kresli_body)
 
 {
-    bool kontrola = true;
     int i, k, a, dx, dy, jump, endy, change_diff, change_equal, endx;
 
     loadbmp(bmp);
 
-    if (kresli_body == kontrola)
+    if (kresli_body)
     {
         drawcircle(b, bod1, (hrubka / 2) + 5, 1);
         drawcircle(b, bod2, (hrubka / 2) + 5, 1);
@@ -706,13 +704,12 @@ public void drawcircle(SolidBrush b, PointF bod1, int r, int hrubka)
 
 public void drawcircle(Bitmap bmp, SolidBrush b, PointF bod1, int r, int hrubka,bool kresli_body)
 {
-    bool kontrola = true;
     int y, x, F, hdx, hd;
 
     loadbmp(bmp);
 
 
-    if (kresli_body == kontrola)
+    if (kresli_body)
     {
         // The control marks go at the centre and at the point radius r to the right of it.
         PointF novy = bod1;
@@ -786,11 +783,10 @@ public void drawcircle(Bitmap bmp, SolidBrush b, PointF bod1, int r, int hrubka,
 public void drawrectangle(Bitmap bmp, SolidBrush b, PointF bod1, PointF bod2, PointF bod3, PointF bod4, int hrubka, bool kresli_body)
 
 {
-    bool kontrola = true;
 
     loadbmp(bmp);
 
-    if (kresli_body == kontrola)
+    if (kresli_body)
     {
         drawcircle(b, bod1, (hrubka / 2) + 5,1);
         drawcircle(b, bod2, (hrubka / 2) + 5,1);
@@ -845,10 +841,9 @@ public void drawrubber(Bitmap bmp,PointF bod1, PointF bod2, int hrubka)
 }
 public void drawellipse(Bitmap bmp, SolidBrush b, PointF bod1, PointF bod2, int hrubka, bool kresli_body)
 {
-bool kontrola = true;
     loadbmp(bmp);
 
-    if (kresli_body == kontrola)
+    if (kresli_body)
     {
         drawcircle(b, bod1, (hrubka / 2) + 5,1);
         drawcircle(b, bod2, (hrubka / 2) + 5,1);
@@ -928,12 +923,11 @@ bool kontrola = true;
 
 public void drawellipse_S(SolidBrush br, PointF bod1, PointF bod2, int hrubka,bool kresli_body)
 {
-bool kontrola = true;
     PointF[] b = null;
 
     float anglealfa, anglebeta, t;
     PointF[,] p = null;
-    if (kresli_body == kontrola)
+    if (kresli_body)
     {
         drawcircle(br, bod1, (hrubka / 2) + 5,1);
         drawcircle(br, bod2, (hrubka / 2) + 5,1);
@@ -1017,7 +1011,6 @@ bool kontrola = true;
 
 public void drawellipse_S(Bitmap bmp, SolidBrush br, PointF bod1, PointF bod2, float alfav, int hrubka, bool kresli_body)
 {
-    bool kontrola = true;
     PointF[] b = null;
 
     float anglealfa, anglebeta, t;
@@ -1025,7 +1018,7 @@ public void drawellipse_S(Bitmap bmp, SolidBrush br, PointF bod1, PointF bod2, f
 
     loadbmp(bmp);
 
-    if (kresli_body == kontrola)
+    if (kresli_body)
     {
         drawcircle(br, bod1, (hrubka / 2) + 5,1);
         drawcircle(br, bod2, (hrubka / 2) + 5,1);
@@ -1107,7 +1100,6 @@ public void drawellipse_S(Bitmap bmp, SolidBrush br, PointF bod1, PointF bod2, f
 public void drawpolygon(Bitmap bmp, SolidBrush b, Bodik bod, int hrubka, bool kresli_body,ProgressBar p)
 
 {
-bool kontrola = true;
 Bodik V;
 loadbmp(bmp);
 
@@ -1115,7 +1107,7 @@ PointF A;
 PointF C;
 PointF crd;
 // Control marks are drawn for every node except the last one.
-if (kresli_body == kontrola)
+if (kresli_body)
 {
     V = bod;
     while (V.Dalsi() != null)
