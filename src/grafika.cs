@@ -131,10 +131,8 @@ for (_do = limit - 2; _do >= 0; _do += -1)
 }
 
 PointF y;
-Point e;
-Point s;
-Point a2;
-Point c2;
+Point zaciatok;
+Point koniec;
 
 y = Q[0];
 for (k = 0; k < (limit - 1); k++)
@@ -143,18 +141,14 @@ for (k = 0; k < (limit - 1); k++)
     // about 100 times and joined by short lines, so the curve has no gaps.
     for (  t = 0; t <= 1; t += 0.01f)
     {
-        e = new Point((int)y.X, (int)y.Y);
-        a2 = e;
+        zaciatok = new Point((int)y.X, (int)y.Y);
 
         y.X = (float)((2 * (Q[k].X - Q[k + 1].X) + X[k].X + X[k + 1].X) * t * t * t + (3 * (Q[k + 1].X - Q[k].X) - 2 * X[k].X - X[k + 1].X) * t * t + (float)X[k].X * t + Q[k].X);
         y.Y = (float)((2 * (Q[k].Y - Q[k + 1].Y) + X[k].Y + X[k + 1].Y) * t * t * t + (3 * (Q[k + 1].Y - Q[k].Y) - 2 * X[k].Y - X[k + 1].Y) * t * t + (float)X[k].Y * t + Q[k].Y);
 
-        s = new Point((int)y.X, (int)y.Y);
-        c2 = s;
-        PointF crd1= new PointF(c2.X, c2.Y);
-        PointF crd2 = new PointF(a2.X, a2.Y);
+        koniec = new Point((int)y.X, (int)y.Y);
 
-        drawline(b, crd2, crd1, hrubka);
+        drawline(b, zaciatok, koniec, hrubka);
     }
 }
 
@@ -977,7 +971,7 @@ public void drawellipse_S(SolidBrush br, PointF bod1, PointF bod2, int hrubka,bo
 
         t = 0;
         j = 3;
-        PointF vys2 = b[0];
+        PointF predosly = b[0];
         p = new PointF[j + 1, j + 1];
         for (i = 0; i <= j; i += 1)
         {
@@ -996,12 +990,10 @@ public void drawellipse_S(SolidBrush br, PointF bod1, PointF bod2, int hrubka,bo
                 }
             }
 
-            Point a2 = new Point((int)vys2.X, (int)vys2.Y);
-            Point c2 = new Point((int)p[0, j].X, (int)p[0, j].Y);
-            PointF crd2 = new PointF(a2.X, a2.Y);
-            PointF crd3 = new PointF(c2.X, c2.Y);
-            drawline(br, crd2, crd3, hrubka);
-            vys2 = p[0, j];
+            Point zaciatok = new Point((int)predosly.X, (int)predosly.Y);
+            Point koniec = new Point((int)p[0, j].X, (int)p[0, j].Y);
+            drawline(br, zaciatok, koniec, hrubka);
+            predosly = p[0, j];
             t = t + 0.01f;
         }
         n = n + 1;
@@ -1067,7 +1059,7 @@ public void drawellipse_S(Bitmap bmp, SolidBrush br, PointF bod1, PointF bod2, f
 
         t = 0;
         j = 3;
-        PointF vys2 = b[0];
+        PointF predosly = b[0];
         p = new PointF[j + 1, j + 1];
         for (i = 0; i <= j; i += 1)
         {
@@ -1084,12 +1076,10 @@ public void drawellipse_S(Bitmap bmp, SolidBrush br, PointF bod1, PointF bod2, f
                 }
             }
 
-            Point a2 = new Point((int)vys2.X, (int)vys2.Y);
-            Point c2 = new Point((int)p[0, j].X, (int)p[0, j].Y);
-            PointF crd2 = new PointF(a2.X, a2.Y);
-            PointF crd3 = new PointF(c2.X, c2.Y);
-            drawline(br, crd2, crd3, hrubka);
-            vys2 = p[0, j];
+            Point zaciatok = new Point((int)predosly.X, (int)predosly.Y);
+            Point koniec = new Point((int)p[0, j].X, (int)p[0, j].Y);
+            drawline(br, zaciatok, koniec, hrubka);
+            predosly = p[0, j];
             t = t + 0.01f;
         }
         n = n + 1;
@@ -1276,17 +1266,13 @@ public void seedfill_S(int x, int y, ProgressBar p)
 public void loadbmp(Bitmap bmp)
 
 {
-Rectangle rec;
-IntPtr pt;
-Rectangle re = new Rectangle(0, 0, bmp.Width, bmp.Height);
-rec = re;
+Rectangle rec = new Rectangle(0, 0, bmp.Width, bmp.Height);
 // Every public draw method brackets its work with loadbmp and savebmp. The helpers without a
 // Bitmap parameter (drawline, drawcircle, fillsquare, drawpixel) write only into rgbValues, so
 // they must be called between that pair.
 bmpData = bmp.LockBits(rec, ImageLockMode.ReadWrite, bmp.PixelFormat);
 
-pt = bmpData.Scan0;
-ptr = pt;
+ptr = bmpData.Scan0;
 // Stride can be negative for bottom-up bitmaps, so its absolute value is used for the buffer size.
 bytes = Math.Abs(bmpData.Stride) * bmp.Height;
 rgbValues = new byte[bytes];
