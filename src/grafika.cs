@@ -1156,8 +1156,14 @@ savebmp(bmp);
 
 public void seedfill_4(int x, int y)
 {
-    // The pixels still to be tested wait on a stack of their own, so the depth of the call stack
-    // does not grow with the size of the filled area.
+    seedfill(x, y, (u, v) => true);
+}
+
+// The loop of both seed fills. The pixels still to be tested wait on a stack of their own, so the
+// depth of the call stack does not grow with the size of the filled area; v_oblasti tells whether
+// a pixel may be filled at all.
+void seedfill(int x, int y, Func<int, int, bool> v_oblasti)
+{
     Stack<Point> zasobnik = new Stack<Point>();
     zasobnik.Push(new Point(x, y));
     while (zasobnik.Count > 0)
@@ -1165,7 +1171,7 @@ public void seedfill_4(int x, int y)
         Point bod = zasobnik.Pop();
         x = bod.X;
         y = bod.Y;
-        if (x >= minX && y >= minY && x < width && y < height)
+        if (v_oblasti(x, y) && x >= minX && y >= minY && x < width && y < height)
         {
 
             // A pixel is replaced only when all four channels match the colour being filled. The index
@@ -1233,34 +1239,9 @@ public void checked_fill(Bitmap bmp, int X, int Y, Color farba, Color check, Poi
 
 public void seedfill_S(int x, int y, ProgressBar p)
 {
-    // As in seedfill_4, the pixels still to be tested wait on a stack of their own.
-    Stack<Point> zasobnik = new Stack<Point>();
-    zasobnik.Push(new Point(x, y));
-    while (zasobnik.Count > 0)
-    {
-        Point bod = zasobnik.Pop();
-        x = bod.X;
-        y = bod.Y;
-        // Pixels outside the region stop the spread, so the fill cannot leak past the region's edges
-        // even when the colour continues beyond them.
-        if (insquare_check(x, y,p) && x >= minX && y >= minY && x < width && y < height)
-        {
-
-
-            if (rgbValues[y * width * 4 + x * 4 + 0] == B && rgbValues[y * width * 4 + x * 4 + 1] == G && rgbValues[y * width * 4 + x * 4 + 2] == R && rgbValues[y * width * 4 + x * 4 + 3] == A)
-            {
-
-                rgbValues[y * width * 4 + x * 4 + 3] = (byte)(NA);
-                rgbValues[y * width * 4 + x * 4 + 2] = (byte)(NR);
-                rgbValues[y * width * 4 + x * 4 + 1] = (byte)(NG);
-                rgbValues[y * width * 4 + x * 4 + 0] = (byte)(NB);
-                zasobnik.Push(new Point(x - 1, y));
-                zasobnik.Push(new Point(x + 1, y));
-                zasobnik.Push(new Point(x, y - 1));
-                zasobnik.Push(new Point(x, y + 1));
-            }
-        }
-    }
+    // Pixels outside the region stop the spread, so the fill cannot leak past the region's edges
+    // even when the colour continues beyond them.
+    seedfill(x, y, (u, v) => insquare_check(u, v, p));
 }
 
 public void loadbmp(Bitmap bmp)
